@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Plain data holder for one skill; current_level is zero-based.
+/// </summary>
+public class Skill : MonoBehaviour
+{
+    public string skill_name, info;
+    public Sprite skillSprite;
+    public int current_level;
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class YeastType : MonoBehaviour
+{
+    /// <summary>
+    /// Grade data; the shop shows a quarter of yeast_price as the price.
+    /// </summary>
+    public string yeast_name;
+
+    public float yeast_price;
+
+    public Sprite yeastSprite;
+
+    public int num;
+}
