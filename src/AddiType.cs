@@ -9,4 +9,6 @@ public class AddiType : MonoBehaviour
 	public float addi_price;
 	public Sprite addiSprite;
 	public int num;
+	public AddiType() { }
+	public AddiType(string name, float f1, float f2, float price) { addi_name = name; addi_price = price; }
 }

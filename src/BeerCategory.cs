@@ -10,4 +10,6 @@ public class BeerCategory : MonoBehaviour
 {
     public string category_name;
     public Sprite categorySprite;
+    public BeerCategory() { }
+    public BeerCategory(string name) { category_name = name; }
 }

@@ -10,4 +10,6 @@ public class BeerColor : MonoBehaviour
 {
     public string color_name;
     public Sprite colorSprite;
+    public BeerColor() { }
+    public BeerColor(string name) { color_name = name; }
 }

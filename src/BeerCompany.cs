@@ -11,4 +11,6 @@ public class BeerCompany : MonoBehaviour
     public string company_name;
     public Sprite companySprite;
     public Player pl;
+    public BeerCompany() { }
+    public BeerCompany(string name) { company_name = name; }
 }

@@ -31,6 +31,13 @@ public class BeerSort : MonoBehaviour
 
 	public int prepare_srok;
 
+	public BeerSort() { }
+	public BeerSort(string name, float f, int srok, BeerColor color, MaltType malt, float price, HopType hop, int dif, YeastType yeast, int prepare, BeerCategory category)
+	{
+		sort_name = name; fix_srok = srok; sort_color = color; malt_type[0] = malt; fix_price = price;
+		hop_type = hop; difficult = dif; yeast_type = yeast; prepare_srok = prepare; sort_category = category;
+	}
+
 	/// <summary>
 	/// Counts the slots that hold the first malt, including slot 0.
 	/// </summary>

@@ -25,6 +25,9 @@ public class BrewingKettle : MonoBehaviour
 
     public Employee worker;
 
+    public BrewingKettle() { }
+    public BrewingKettle(string name, int i1, int pints, int i3, int i4, int price) { kettle_name = name; kettle_pints = pints; kettle_price = price; }
+
     /// <summary>
     /// Expects emp to be free; jobs[3] is the cleaning job.
     /// </summary>

@@ -91,6 +91,8 @@ public class ChoiseJobWindow : MonoBehaviour
         }
     }
 
+    public void ShowChoiseJobWindow(GameObject par, Employee emp, Job jobPrefab) { ShowChoiseJobWindow(par, emp, null, null, jobPrefab); }
+
     /// <summary>
     /// Stores the context and clears nothing else, so any of emp, ket or pp may be null; a null one
     /// is picked later through its matching button.

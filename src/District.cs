@@ -72,6 +72,9 @@ public class District : MonoBehaviour
 
     public List<Waypoint> waypoints = new List<Waypoint>();
 
+    public District() { }
+    public District(string name) { district_name = name; }
+
     /// <summary>
     /// Adds each flagged landmark's contribution on top of the current ranges. Calling it a second
     /// time adds everything again, so a port district would go from 100..150 workers to 200..300.

@@ -16,4 +16,6 @@ public class HopType : MonoBehaviour
 	/// The amount is in kg, and the shop buys or throws 1 per click.
 	/// </summary>
 	public int num; 			// количество хмеля этого сорта
+	public HopType() { }
+	public HopType(string name, float f, float price) { hop_name = name; hop_price = price; }
 }

@@ -326,7 +326,7 @@ public class InfoPanel : MonoBehaviour
     /// so the last group laid out decides it. That works because each later group starts at the
     /// previous group's end.
     /// </summary>
-    public void FormingPanel(List<InfoTab> list, float y)
+    public void FormingPanel(List<InfoTab> list, float y = 0f)
     {
         float y2 = y;
         foreach(InfoTab panel in list)

@@ -10,5 +10,7 @@ public class MaltType : MonoBehaviour
     public float malt_price;
     public Sprite maltSprite;
     public int num;
+    public MaltType() { }
+    public MaltType(string name, float f, float price) { malt_name = name; malt_price = price; }
 
 }

@@ -10,4 +10,6 @@ public class PubUpgrade : MonoBehaviour {
 	public int current_level;
 	public int price;
 	public string info;
+	public PubUpgrade() { }
+	public PubUpgrade(string name, float price) { pubupgrade_name = name; this.price = (int)price; }
 }

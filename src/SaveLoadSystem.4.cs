@@ -7,7 +7,6 @@ public partial class SaveLoadSystem : MonoBehaviour
     /// Slot names written to the file; SaveSettings reads indices 0 to 9 through
     /// Game.Instance.slSystem, so that instance's array needs at least ten entries.
     /// </summary>
-    public string[] save_cell_name;
 
     /// <summary>
     /// Builds the whole document in memory before writing; any earlier file is deleted first, so an

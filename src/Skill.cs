@@ -8,4 +8,6 @@ public class Skill : MonoBehaviour
     public string skill_name, info;
     public Sprite skillSprite;
     public int current_level;
+    public Skill() { }
+    public Skill(string name, string info) { skill_name = name; this.info = info; }
 }

@@ -12,4 +12,6 @@ public class YeastType : MonoBehaviour
     public Sprite yeastSprite;
 
     public int num;
+    public YeastType() { }
+    public YeastType(string name, float f, float price) { yeast_name = name; yeast_price = price; }
 }
