@@ -147,7 +147,7 @@ public class Runner
         int top = all.Max(Order);
         var list = all.Where(c => Order(c) == top).ToList();
         if (n < 1 || n > list.Count) throw new HostError($"only {list.Count} {parts[0]} there");
-        if (list[n - 1].transform is RectTransform && global::Game.Instance.block_canvas.Any(c => c != null && c.gameObject.activeInHierarchy && c.sortingOrder > top))
+        if (list[n - 1].transform is RectTransform && global::Game.Instance.block_canvas.Any(c => c != null && c.gameObject.activeInHierarchy && c.sortingOrder > top && (c.worldCamera == null || c.worldCamera.gameObject.activeInHierarchy))) // a canvas of a switched-off camera is not drawn
             throw new HostError(parts[0] + " is under a blocking window"); // its full-screen KursorBlock takes the pointer
         return list[n - 1];
     }
@@ -235,7 +235,8 @@ public class Runner
         else if (f != null) o.WriteLine($"  {t.name}: \"{f.text}\"");
         else if (x != null && x.text.Length > 0 && (p == null || p.GetComponent<Button>() == null && p.GetComponent<InputField>() == null))
             o.WriteLine($"  {t.name}: {Flat(x.text)}");
-        foreach (Transform ch in t) if (ch.gameObject.activeSelf) Walk(ch, o, inCanvas);
+        foreach (Transform ch in t.GetComponent<InfoPanel>() == null ? t.Cast<Transform>() : t.Cast<Transform>().OrderByDescending(c => c.localPosition.y)) // a list's rows as laid out (sorted)
+            if (ch.gameObject.activeSelf) Walk(ch, o, inCanvas);
     }
 
     static string Label(Text t) => t != null && t.text.Length > 0 ? " " + Flat(t.text) : "";

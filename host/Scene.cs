@@ -35,6 +35,7 @@ public static class Scene
     static readonly string[] Skip = { "parent", "call", "target", "aim", "onmap_image", "trigger" };
     static readonly string[] Roots = ("Beers PubUpgrades Recipes ClientGroups Boilers Suslos Pubs Jobs Employees Cars AgentActions AutoTransports YeastTypes " +
         "Waypoints Sorts Skills Messages MaltTypes HopTypes Dists Companies Colors Categories AddiTypes").Split(' ');
+    static readonly string[] StaffSorts = "brewsortButton barsortButton prsortButton securesortButton taxsortButton agentsortButton".Split(' ');
     static readonly string[] Districts = "boduny naliv sinevo pennoe kurort east sunny air sport west energo vokzal academ port central".Split(' ');
 
     /// <summary>Builds the scene and the prefab assets (Application.dataPath = dataDir), then lets Awake/OnEnable run.</summary>
@@ -46,6 +47,7 @@ public static class Scene
         Engine.BeginLoad();
         var game = Make<Game>("Game"); // first: its Update runs before the other scripts'
         game._russian = true;          // the scene's language until SaveSettings.xml says otherwise
+        game.autosave_period = 3;      // monthly, as the load window says, until SaveSettings.xml says otherwise
         var map = game.mapCanvas = MakeCanvas("MapCanvas", true, 0);
         game.mainmenuCanvas = MakeCanvas("MainMenuCanvas", true, 0);
         game.brewingCanvas = MakeCanvas("BrewingCanvas", false, 0);
@@ -70,6 +72,13 @@ public static class Scene
         game.kursor = Make<Kursor>("Kursor");
         game.player = Make<Player>("Player");
         Make<SteamScript>("SteamScript");
+        Make<RENVETECRotate>("RENVETECRotate"); // the decor's effect scripts and a map icon: one plain object each
+        Make<RENVETECSinPos>("RENVETECSinPos");
+        Make<RENVETECSinRot>("RENVETECSinRot");
+        Make<RENVETECSaveScreenshot>("RENVETECSaveScreenshot");
+        Make<RENVETECGlassyRenderQueue>("RENVETECGlassyRenderQueue").gameObject.AddComponent<MeshRenderer>();
+        Make<RENVETECCombineMesh>("RENVETECCombineMesh").gameObject.AddComponent<MeshFilter>().sharedMesh = new Mesh();
+        Make<Icon>("Icon").gameObject.AddComponent<BoxCollider2D>();
 
         var mm = game.main_menu_screen = Make<MainMenuScreen>("MainMenuScreen", game.mainmenuCanvas.transform);
         Fill(mm);
@@ -98,6 +107,8 @@ public static class Scene
             var s = Make<InfoScreen>(name, map.transform);
             s.gameObject.SetActive(false);
             Fill(s);
+            foreach (var f in typeof(InfoScreen).GetFields().Where(f => f.Name.EndsWith("sortButton") && (p == "M") != StaffSorts.Contains(f.Name))) // staff sorts on management only, the rest on the brewery
+            { Object.DestroyImmediate(((Button)f.GetValue(s)).gameObject); f.SetValue(s, null); }
             for (int i = 1; i <= 4; i++) // BContent1..4 / MContent1..4 with as many head tabs as InfoPanel.ShowPanel uses
             {
                 var content = (RectTransform)typeof(InfoScreen).GetField("content" + i).GetValue(s);
@@ -130,7 +141,9 @@ public static class Scene
             if (type != typeof(Waypoint) && type != typeof(Zakaz)) go.AddComponent<RectTransform>(); // UI (data objects don't mind); those two are on the map
             go.AddComponent(type);
             if (type == typeof(Player)) go.AddComponent<AI>(); // the rivals
+            if (type == typeof(AutoCargoLine)) go.GetComponent<AutoCargoLine>().recipeTab = Make<RecipeTab>("recipeTab", go.transform); // the row's recipe card
             if (type == typeof(Waypoint)) go.AddComponent<BoxCollider2D>(); // a pub on the map is clicked
+            if (type == typeof(Waypoint) || type == typeof(Zakaz)) go.AddComponent<SpriteRenderer>().sprite = new Sprite { name = type.Name }; // seen on the map (InfoTip frames it)
             if (type.Name.EndsWith("Window")) // a window dims what is under it (Window + KursorBlock)
             {
                 go.AddComponent<Window>();
@@ -239,7 +252,7 @@ public static class Scene
         go.transform.SetParent(parent, false);
         var c = t == typeof(GameObject) ? null : go.AddComponent(t);
         if (t == typeof(GameObject) && field.EndsWith("Button")) go.AddComponent<Button>();
-        if (field.EndsWith("sortButton")) go.AddComponent<RightClickSorting>();
+        if (field.EndsWith("sortButton")) ((Button)c).onClick.AddListener(go.AddComponent<RightClickSorting>().SortingClick); // as the Inspector wired the screens' ones
         if (t == typeof(RectTransform) && System.Text.RegularExpressions.Regex.IsMatch(field, "ontent[0-9]?$")) go.AddComponent<InfoPanel>();
         if (field == "notePanel") go.AddComponent<InputField>();
         if (field == "hourImages") go.AddComponent<TooltipTrigger>();
@@ -252,6 +265,7 @@ public static class Scene
             if (input != null) input.textComponent = label;
         }
         if (t == typeof(SpecialPanel)) go.SetActive(false); // shown while the pointer is on a tab (CharTip)
+        if (field == "cargoPanel") go.SetActive(false); // AutoWorkWindow shows it only for deliveries
         foreach (var mb in go.GetComponents<MonoBehaviour>()) Fill(mb);
         return t == typeof(GameObject) ? go : c is Transform ? go.transform : c;
     }

@@ -119,10 +119,10 @@ public class Beer : MonoBehaviour
 			author.pl.cur_month_sell_swill++;
 			author.pl.all_time_sell_swill++;
 
-			author.pl.cur_day_income_swill += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.cur_week_income_swill += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.cur_month_income_swill += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.all_time_income_swill += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_day_income_swill += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_week_income_swill += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_month_income_swill += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.all_time_income_swill += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
 		}
 		else
 		if (sort.sort_category == Game.Instance.categories[0])
@@ -132,10 +132,10 @@ public class Beer : MonoBehaviour
 			author.pl.cur_month_sell_cheap++;
 			author.pl.all_time_sell_cheap++;
 
-			author.pl.cur_day_income_cheap += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.cur_week_income_cheap += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.cur_month_income_cheap += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.all_time_income_cheap += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_day_income_cheap += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_week_income_cheap += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_month_income_cheap += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.all_time_income_cheap += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
 		}
 		else
 		if (sort.sort_category == Game.Instance.categories[1])
@@ -145,10 +145,10 @@ public class Beer : MonoBehaviour
 			author.pl.cur_month_sell_selected++;
 			author.pl.all_time_sell_selected++;
 
-			author.pl.cur_day_income_selected += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.cur_week_income_selected += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.cur_month_income_selected += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.all_time_income_selected += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_day_income_selected += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_week_income_selected += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_month_income_selected += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.all_time_income_selected += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
 		}
 		else
 		if (sort.sort_category == Game.Instance.categories[2])
@@ -158,10 +158,10 @@ public class Beer : MonoBehaviour
 			author.pl.cur_month_sell_elite++;
 			author.pl.all_time_sell_elite++;
 
-			author.pl.cur_day_income_elite += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.cur_week_income_elite += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.cur_month_income_elite += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.all_time_income_elite += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_day_income_elite += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_week_income_elite += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_month_income_elite += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.all_time_income_elite += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
 		}
 		else
 		{
@@ -170,10 +170,10 @@ public class Beer : MonoBehaviour
 			author.pl.cur_month_sell_exclusive++;
 			author.pl.all_time_sell_exclusive++;
 
-			author.pl.cur_day_income_exclusive += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.cur_week_income_exclusive += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.cur_month_income_exclusive += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
-			author.pl.all_time_income_exclusive += ((1f - Game.Instance.taxes) * current_price) * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_day_income_exclusive += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_week_income_exclusive += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.cur_month_income_exclusive += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
+			author.pl.all_time_income_exclusive += current_price * (1f + (0.003f * p.bartender.xp[1])) * (1f + (p.pubups[0].current_level * 0.2f));
 		}
 
 		if (author.companySprite == Game.Instance.companies[0].companySprite)

@@ -52,6 +52,7 @@ public class BeerTab : SortTab
         nameText.text = b.beer_name;
 
         noteField.text = beer.beer_note;
+        noteField.onEndEdit.AddListener(delegate { SetNote(); });
 
         GetComponentInChildren<TabIncrease>().GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);
     }

@@ -409,7 +409,7 @@ public class DistrictWindow : MonoBehaviour
 			// Only one rival line is ever created. If several rival pubs exist, the first non-null
 			// one in this order wins: ale, bocks, demidoff, navtica, pivovar, tavern. Each maps to
 			// a fixed index in Game.Instance.enemies.
-			enemyTab = Instantiate(Game.Instance.enemyLinePrefab, enemypubbackPanel.transform).GetComponent<EnemyLine>();
+			if (enemyTab == null) enemyTab = Instantiate(Game.Instance.enemyLinePrefab, enemypubbackPanel.transform).GetComponent<EnemyLine>();
 			if (district.alePub != null)
 			{
 				enemyTab.company = Game.Instance.enemies[4].company;

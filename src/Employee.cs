@@ -148,8 +148,9 @@ public class Employee : MonoBehaviour
         }
         else if (job.numer == Game.Instance.jobs[10].numer)
         {
-            // Each finished evasion adds 5% plus 0.1% per point of xp[5] to the pub's day income.
-            cur_pub.antitax_koef += 0.05f + 0.001f * xp[5];
+            // Each finished evasion brings a quarter of the day's taxes (income share taxes / (1 - taxes)),
+            // raised 0.3% per point of xp[5] as the bartender's income is.
+            cur_pub.antitax_koef += 0.25f * Game.Instance.taxes / (1f - Game.Instance.taxes) * (1f + 0.003f * xp[5]);
             cur_pub.StopAntiTax();
         }
     }

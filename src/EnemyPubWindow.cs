@@ -46,6 +46,8 @@ public class EnemyPubWindow : MonoBehaviour
 	public Button stopPprovokeButton;
 	public Button stopAntiPRButton;
 	public Button stopSpoilButton;
+	//покупка паба конкурента (поглощение компании)
+	public Button mergeButton;
 
 	void Update()
 	{
@@ -134,6 +136,13 @@ public class EnemyPubWindow : MonoBehaviour
 		agentButton.onClick.AddListener(delegate () { Game.Instance.SpecialClickAudio(); });
 		agentButton.onClick.AddListener(delegate () { AgentClick(); });
 
+		// As a new pub beside a rival, a rival is bought only after task 5; MergeEnemy makes the bought
+		// pub the district's player pub, so only where the player has none.
+		mergeButton.gameObject.SetActive(Game.Instance.tasksSystem.task_comlete[5] && pub.district.playerPub == null);
+		mergeButton.onClick.RemoveAllListeners();
+		mergeButton.onClick.AddListener(delegate () { Game.Instance.SpecialClickAudio(); });
+		mergeButton.onClick.AddListener(delegate () { MergeClick(); });
+
 		bool free = agent != null && agent.cur_job == null;
 		Button[] starts = { razButton, stealButton, bprovokeButton, pprovokeButton, antiPRButton, spoilButton };
 		Button[] stops = { stopRazButton, stopStealButton, stopBprovokeButton, stopPprovokeButton, stopAntiPRButton, stopSpoilButton };
@@ -175,6 +184,26 @@ public class EnemyPubWindow : MonoBehaviour
 			Say("Недостаточно денег", "Not enough money", "Nicht genug Geld", "Pas assez d'argent", "No hay suficiente dinero");
 		else
 			ShowDialog(agent, but);
+	}
+
+	/// <summary>
+	/// Offers to buy the rival: the price is what the company owns, its pub at the district's price
+	/// with the upgrades bought and its cash.
+	/// </summary>
+	public void MergeClick()
+	{
+		float cost = pub.district.pub_cost + pub.chief.pl.money;
+		for (int i = 0; i < 4; i++)
+			cost += pub.pubups[i].current_level * Game.Instance.pub_upgrades[i].price;
+		if (Game.Instance.player.money < (int)cost)
+		{
+			Say("Недостаточно денег", "Not enough money", "Nicht genug Geld", "Pas assez d'argent", "No hay suficiente dinero");
+			return;
+		}
+		Canvas c = NewCanvas();
+		DialogWindow window = Instantiate(Game.Instance.dialogWindowPrefab, c.transform).GetComponent<DialogWindow>();
+		c.gameObject.SetActive(true);
+		window.ShowMergeDialog(pub.chief.pl, (int)cost);
 	}
 
 	/// <summary>

@@ -358,8 +358,8 @@ public class FinanceTab : InfoTab {
       // Reading this text field back would lose precision.
       incomeallText.text = Math.Round(itog_income_day_all,2).ToString();
       costsrawText.text = Math.Round(Game.Instance.player.cur_day_cost_raw,2).ToString();
-      costsstaffText.text = Math.Round(Game.Instance.player.cur_day_cost_staff,2).ToString();
-      costspubsText.text = Math.Round(Game.Instance.player.cur_day_cost_pubs,2).ToString();
+      costsstaffText.text = Math.Round(Game.Instance.player.cur_day_cost_staff + Game.Instance.player.cur_day_cost_cars,2).ToString();
+      costspubsText.text = Math.Round(Game.Instance.player.cur_day_cost_pubs + Game.Instance.player.cur_day_cost_upgrades,2).ToString();
       // The salary row uses the employees field; the staff field feeds the separate tanks-and-cars
       // row.
       costszarplataText.text = Math.Round(Game.Instance.player.cur_day_cost_employees,2).ToString();
@@ -369,8 +369,8 @@ public class FinanceTab : InfoTab {
       // The expense total covers all seven expense rows, taxes included, so the balance is after
       // tax. The order of the terms differs from the display order but does not change the sum.
       var itog_costs_day_all = Game.Instance.player.cur_day_cost_raw +
-                               Game.Instance.player.cur_day_cost_staff +
-                               Game.Instance.player.cur_day_cost_pubs +
+                               Game.Instance.player.cur_day_cost_staff + Game.Instance.player.cur_day_cost_cars +
+                               Game.Instance.player.cur_day_cost_pubs + Game.Instance.player.cur_day_cost_upgrades +
                                Game.Instance.player.cur_day_cost_employees +
                                Game.Instance.player.cur_day_cost_other +
                                Game.Instance.player.cur_day_cost_agents +
@@ -449,15 +449,15 @@ public class FinanceTab : InfoTab {
                                 Game.Instance.player.old_day_income_other;
       incomeallText.text = Math.Round(itog_income_day_all,2).ToString();
       costsrawText.text = Math.Round(Game.Instance.player.old_day_cost_raw,2).ToString();
-      costsstaffText.text = Math.Round(Game.Instance.player.old_day_cost_staff,2).ToString();
-      costspubsText.text = Math.Round(Game.Instance.player.old_day_cost_pubs,2).ToString();
+      costsstaffText.text = Math.Round(Game.Instance.player.old_day_cost_staff + Game.Instance.player.old_day_cost_cars,2).ToString();
+      costspubsText.text = Math.Round(Game.Instance.player.old_day_cost_pubs + Game.Instance.player.old_day_cost_upgrades,2).ToString();
       costszarplataText.text = Math.Round(Game.Instance.player.old_day_cost_employees,2).ToString();
       costsespionageText.text = Math.Round(Game.Instance.player.old_day_cost_agents,2).ToString();
       coststaxesText.text = Math.Round(Game.Instance.player.old_day_cost_taxes,2).ToString();
       costsotherText.text = Math.Round(Game.Instance.player.old_day_cost_other,2).ToString();
       var itog_costs_day_all = Game.Instance.player.old_day_cost_raw +
-                               Game.Instance.player.old_day_cost_staff +
-                               Game.Instance.player.old_day_cost_pubs +
+                               Game.Instance.player.old_day_cost_staff + Game.Instance.player.old_day_cost_cars +
+                               Game.Instance.player.old_day_cost_pubs + Game.Instance.player.old_day_cost_upgrades +
                                Game.Instance.player.old_day_cost_employees +
                                Game.Instance.player.old_day_cost_other +
                                Game.Instance.player.old_day_cost_agents +
@@ -531,15 +531,15 @@ public class FinanceTab : InfoTab {
                                 Game.Instance.player.cur_week_income_other;
       incomeallText.text = Math.Round(itog_income_week_all,2).ToString();
       costsrawText.text = Math.Round(Game.Instance.player.cur_week_cost_raw,2).ToString();
-      costsstaffText.text = Math.Round(Game.Instance.player.cur_week_cost_staff,2).ToString();
-      costspubsText.text = Math.Round(Game.Instance.player.cur_week_cost_pubs,2).ToString();
+      costsstaffText.text = Math.Round(Game.Instance.player.cur_week_cost_staff + Game.Instance.player.cur_week_cost_cars,2).ToString();
+      costspubsText.text = Math.Round(Game.Instance.player.cur_week_cost_pubs + Game.Instance.player.cur_week_cost_upgrades,2).ToString();
       costszarplataText.text = Math.Round(Game.Instance.player.cur_week_cost_employees,2).ToString();
       costsespionageText.text = Math.Round(Game.Instance.player.cur_week_cost_agents,2).ToString();
       coststaxesText.text = Math.Round(Game.Instance.player.cur_week_cost_taxes,2).ToString();
       costsotherText.text = Math.Round(Game.Instance.player.cur_week_cost_other,2).ToString();
       var itog_costs_week_all = Game.Instance.player.cur_week_cost_raw +
-                               Game.Instance.player.cur_week_cost_staff +
-                               Game.Instance.player.cur_week_cost_pubs +
+                               Game.Instance.player.cur_week_cost_staff + Game.Instance.player.cur_week_cost_cars +
+                               Game.Instance.player.cur_week_cost_pubs + Game.Instance.player.cur_week_cost_upgrades +
                                Game.Instance.player.cur_week_cost_employees +
                                Game.Instance.player.cur_week_cost_other +
                                Game.Instance.player.cur_week_cost_agents +
@@ -609,15 +609,15 @@ public class FinanceTab : InfoTab {
                                 Game.Instance.player.old_week_income_other;
       incomeallText.text = Math.Round(itog_income_week_all,2).ToString();
       costsrawText.text = Math.Round(Game.Instance.player.old_week_cost_raw,2).ToString();
-      costsstaffText.text = Math.Round(Game.Instance.player.old_week_cost_staff,2).ToString();
-      costspubsText.text = Math.Round(Game.Instance.player.old_week_cost_pubs,2).ToString();
+      costsstaffText.text = Math.Round(Game.Instance.player.old_week_cost_staff + Game.Instance.player.old_week_cost_cars,2).ToString();
+      costspubsText.text = Math.Round(Game.Instance.player.old_week_cost_pubs + Game.Instance.player.old_week_cost_upgrades,2).ToString();
       costszarplataText.text = Math.Round(Game.Instance.player.old_week_cost_employees,2).ToString();
       costsespionageText.text = Math.Round(Game.Instance.player.old_week_cost_agents,2).ToString();
       coststaxesText.text = Math.Round(Game.Instance.player.old_week_cost_taxes,2).ToString();
       costsotherText.text = Math.Round(Game.Instance.player.old_week_cost_other,2).ToString();
       var itog_costs_week_all = Game.Instance.player.old_week_cost_raw +
-                               Game.Instance.player.old_week_cost_staff +
-                               Game.Instance.player.old_week_cost_pubs +
+                               Game.Instance.player.old_week_cost_staff + Game.Instance.player.old_week_cost_cars +
+                               Game.Instance.player.old_week_cost_pubs + Game.Instance.player.old_week_cost_upgrades +
                                Game.Instance.player.old_week_cost_employees +
                                Game.Instance.player.old_week_cost_other +
                                Game.Instance.player.old_week_cost_agents +
@@ -687,15 +687,15 @@ public class FinanceTab : InfoTab {
                                  Game.Instance.player.cur_month_income_other;
       incomeallText.text = Math.Round(itog_income_month_all,2).ToString();
       costsrawText.text = Math.Round(Game.Instance.player.cur_month_cost_raw,2).ToString();
-      costsstaffText.text = Math.Round(Game.Instance.player.cur_month_cost_staff,2).ToString();
-      costspubsText.text = Math.Round(Game.Instance.player.cur_month_cost_pubs,2).ToString();
+      costsstaffText.text = Math.Round(Game.Instance.player.cur_month_cost_staff + Game.Instance.player.cur_month_cost_cars,2).ToString();
+      costspubsText.text = Math.Round(Game.Instance.player.cur_month_cost_pubs + Game.Instance.player.cur_month_cost_upgrades,2).ToString();
       costszarplataText.text = Math.Round(Game.Instance.player.cur_month_cost_employees,2).ToString();
       costsespionageText.text = Math.Round(Game.Instance.player.cur_month_cost_agents,2).ToString();
       coststaxesText.text = Math.Round(Game.Instance.player.cur_month_cost_taxes,2).ToString();
       costsotherText.text = Math.Round(Game.Instance.player.cur_month_cost_other,2).ToString();
       var itog_costs_month_all = Game.Instance.player.cur_month_cost_raw +
-                                Game.Instance.player.cur_month_cost_staff +
-                                Game.Instance.player.cur_month_cost_pubs +
+                                Game.Instance.player.cur_month_cost_staff + Game.Instance.player.cur_month_cost_cars +
+                                Game.Instance.player.cur_month_cost_pubs + Game.Instance.player.cur_month_cost_upgrades +
                                 Game.Instance.player.cur_month_cost_employees +
                                 Game.Instance.player.cur_month_cost_other +
                                 Game.Instance.player.cur_month_cost_agents +
@@ -765,15 +765,15 @@ public class FinanceTab : InfoTab {
                                  Game.Instance.player.old_month_income_other;
       incomeallText.text = Math.Round(itog_income_month_all,2).ToString();
       costsrawText.text = Math.Round(Game.Instance.player.old_month_cost_raw,2).ToString();
-      costsstaffText.text = Math.Round(Game.Instance.player.old_month_cost_staff,2).ToString();
-      costspubsText.text = Math.Round(Game.Instance.player.old_month_cost_pubs,2).ToString();
+      costsstaffText.text = Math.Round(Game.Instance.player.old_month_cost_staff + Game.Instance.player.old_month_cost_cars,2).ToString();
+      costspubsText.text = Math.Round(Game.Instance.player.old_month_cost_pubs + Game.Instance.player.old_month_cost_upgrades,2).ToString();
       costszarplataText.text = Math.Round(Game.Instance.player.old_month_cost_employees,2).ToString();
       costsespionageText.text = Math.Round(Game.Instance.player.old_month_cost_agents,2).ToString();
       coststaxesText.text = Math.Round(Game.Instance.player.old_month_cost_taxes,2).ToString();
       costsotherText.text = Math.Round(Game.Instance.player.old_month_cost_other,2).ToString();
       var itog_costs_month_all = Game.Instance.player.old_month_cost_raw +
-                                Game.Instance.player.old_month_cost_staff +
-                                Game.Instance.player.old_month_cost_pubs +
+                                Game.Instance.player.old_month_cost_staff + Game.Instance.player.old_month_cost_cars +
+                                Game.Instance.player.old_month_cost_pubs + Game.Instance.player.old_month_cost_upgrades +
                                 Game.Instance.player.old_month_cost_employees +
                                 Game.Instance.player.old_month_cost_other +
                                 Game.Instance.player.old_month_cost_agents +
@@ -848,15 +848,15 @@ public class FinanceTab : InfoTab {
                                 Game.Instance.player.all_time_income_other;
       incomeallText.text = Math.Round(itog_income_all_all,2).ToString();
       costsrawText.text = Math.Round(Game.Instance.player.all_time_cost_raw,2).ToString();
-      costsstaffText.text = Math.Round(Game.Instance.player.all_time_cost_staff,2).ToString();
-      costspubsText.text = Math.Round(Game.Instance.player.all_time_cost_pubs,2).ToString();
+      costsstaffText.text = Math.Round(Game.Instance.player.all_time_cost_staff + Game.Instance.player.all_time_cost_cars,2).ToString();
+      costspubsText.text = Math.Round(Game.Instance.player.all_time_cost_pubs + Game.Instance.player.all_time_cost_upgrades,2).ToString();
       costszarplataText.text = Math.Round(Game.Instance.player.all_time_cost_employees,2).ToString();
       costsespionageText.text = Math.Round(Game.Instance.player.all_time_cost_agents,2).ToString();
       coststaxesText.text = Math.Round(Game.Instance.player.all_time_cost_taxes,2).ToString();
       costsotherText.text = Math.Round(Game.Instance.player.all_time_cost_other,2).ToString();
       var itog_costs_all_all = Game.Instance.player.all_time_cost_raw +
-                               Game.Instance.player.all_time_cost_staff +
-                               Game.Instance.player.all_time_cost_pubs +
+                               Game.Instance.player.all_time_cost_staff + Game.Instance.player.all_time_cost_cars +
+                               Game.Instance.player.all_time_cost_pubs + Game.Instance.player.all_time_cost_upgrades +
                                Game.Instance.player.all_time_cost_employees +
                                Game.Instance.player.all_time_cost_other +
                                Game.Instance.player.all_time_cost_agents +

@@ -57,6 +57,9 @@ public partial class Game : MonoBehaviour {
 			DistrictWindow dw = c.GetComponentInChildren<DistrictWindow>();
 			if (dw != null && _districts) dw.ShowDistrictWindow(c, dw.district);
 		}
+		// открытые экраны пивоварни и управления (списки машин, работников...) тоже перерисовываются
+		if (_pubs && breweryPanel.gameObject.activeInHierarchy) breweryPanel.ShowInfoScreen(cur_bpanel);
+		if (_pubs && managementPanel.gameObject.activeInHierarchy) managementPanel.ShowInfoScreen(cur_mpanel);
 	}
 
 	// Инфо-совет обучения поверх экрана варки, верхнего окна или карты

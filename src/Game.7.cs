@@ -77,8 +77,8 @@ public partial class Game : MonoBehaviour {
 		zakaz1.SetActive(zakazes.Count > 0);
 		zakaz2.SetActive(zakazes.Count > 1);
 		zakaz3.SetActive(zakazes.Count > 2);
-		// отправка пива: фестиваль (задание 5) и госзаказы (7 и 10)
-		sentbeerButton.SetActive(tasksSystem.cur_task == 5 && !_endfest && fest_time > 0 || (tasksSystem.cur_task == 7 || tasksSystem.cur_task == 10) && !tasksSystem.task_comlete[tasksSystem.cur_task]);
+		// отправка пива: фестиваль (объявлен после задания 4) и госзаказы (7 и 10)
+		sentbeerButton.SetActive(tasksSystem.task_comlete[4] && !_endfest && fest_time > 0 || (tasksSystem.cur_task == 7 || tasksSystem.cur_task == 10) && !tasksSystem.task_comlete[tasksSystem.cur_task]);
 		// в обучении кнопка времени появляется с подсказки 43
 		if (tutorialSystem._tutorial && tutorialSystem._info[43] && cur_time != 24 && cur_time != 0 && !nightCanvas.gameObject.activeSelf) turnButton.SetActive(true);
 	}
@@ -258,6 +258,7 @@ public partial class Game : MonoBehaviour {
 		else HourWork();
 		DayLight();
 		tasksSystem.CheckTasks();
+		CheckWindows(true, true, true);
 		// подсказки обучения, зависящие от времени
 		if (tutorialSystem._info[55] && !tutorialSystem._info[56] && cur_time >= 16) TutorialTip(56);
 		else if (tutorialSystem._info[63] && !tutorialSystem._info[64]) TutorialTip(64);
@@ -288,6 +289,10 @@ public partial class Game : MonoBehaviour {
 
 	// Полночь: итоги дня, разорение пабов, ночь
 	void EndOfDay(List<Player> pls) {
+		// счётчики достижений: дни подряд с пивом одного цвета (сброс в Beer), дни без ухода от налогов и шпионажа
+		tasksSystem.color_counter++;
+		if (player.pubs.Exists(p => p.antitax_koef > 0) || player.employees.Exists(e => e.cur_aa != null)) tasksSystem.honest_counter = 0;
+		else tasksSystem.honest_counter++;
 		foreach (Player pl in pls) pl.DayCount();
 		foreach (Player pl in pls) {
 			bool _bankrupt = false;
@@ -389,6 +394,7 @@ public partial class Game : MonoBehaviour {
 			slSystem.SaveGame(10, string.Empty);
 		}
 		if (tutorialSystem._info[69] && !tutorialSystem._info[70]) TutorialTip(70);
+		else if (tutorialSystem._info[76] && !tutorialSystem._info[77]) TutorialTip(77);
 	}
 
 	// Налоги, цены на сырьё и тренды цвета

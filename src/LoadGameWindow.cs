@@ -374,6 +374,7 @@ public class LoadGameWindow : MonoBehaviour
 			// entry.
 			this.loadButtons[i].GetComponentInChildren<Text>().text = Game.Instance.slSystem.save_cell_name[i];
 		}
+		this.autoloadButton.GetComponentInChildren<Text>().text = Game.Instance.slSystem.save_cell_name[9];
 		Game.Instance._loading = false;
 	}
 
@@ -491,6 +492,7 @@ public class LoadGameWindow : MonoBehaviour
 			// From the main menu the load happens directly, without a dialog.
 			Game.Instance.slSystem.LoadGame(Array.IndexOf<Button>(this.loadButtons, but) + 1);
 		}
+		Game.Instance._loading = false;
 	}
 
 	/// <summary>

@@ -534,7 +534,7 @@ public class Player : MonoBehaviour
         {
             // Every hour short of 8 worked costs 5. Example: work_time 5 gives 5 * 3 = 15 in
             // charges. work_time is then reset for the new day, fined or not.
-            if (e.work_time < 8)
+            if (e.work_time < 8 && !(company.companySprite == Game.Instance.companies[0].companySprite && employees.IndexOf(e) == 0))//босс себе не платит
             {
                 money -= 5f * (8 - e.work_time);//с них вычитается 5 евро за каждый час
                 cur_day_cost_employees += 5f * (8 - e.work_time);

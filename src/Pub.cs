@@ -392,7 +392,7 @@ public class Pub : MonoBehaviour
         {
             if (scout.chief.companySprite != Game.Instance.companies[0].companySprite)
             {
-                chief.pl.ReturnAACost(Game.Instance.aactions[1]);
+                scout.chief.pl.ReturnAACost(Game.Instance.aactions[1]);
             }
             else
             {
@@ -406,7 +406,7 @@ public class Pub : MonoBehaviour
         {
             if (thief.chief.companySprite != Game.Instance.companies[0].companySprite)
             {
-                chief.pl.ReturnAACost(Game.Instance.aactions[2]);
+                thief.chief.pl.ReturnAACost(Game.Instance.aactions[2]);
             }
             else
             {
@@ -419,7 +419,7 @@ public class Pub : MonoBehaviour
         {
             if (bprovoker.chief.companySprite != Game.Instance.companies[0].companySprite)
             {
-                chief.pl.ReturnAACost(Game.Instance.aactions[3]);
+                bprovoker.chief.pl.ReturnAACost(Game.Instance.aactions[3]);
             }
             else
             {
@@ -432,7 +432,7 @@ public class Pub : MonoBehaviour
         {
             if (pprovoker.chief.companySprite != Game.Instance.companies[0].companySprite)
             {
-                chief.pl.ReturnAACost(Game.Instance.aactions[4]);
+                pprovoker.chief.pl.ReturnAACost(Game.Instance.aactions[4]);
             }
             else
             {
@@ -445,7 +445,7 @@ public class Pub : MonoBehaviour
         {
             if (antipr.chief.companySprite != Game.Instance.companies[0].companySprite)
             {
-                chief.pl.ReturnAACost(Game.Instance.aactions[5]);
+                antipr.chief.pl.ReturnAACost(Game.Instance.aactions[5]);
             }
             else
             {
@@ -458,7 +458,7 @@ public class Pub : MonoBehaviour
         {
             if (spoiler.chief.companySprite != Game.Instance.companies[0].companySprite)
             {
-                chief.pl.ReturnAACost(Game.Instance.aactions[6]);
+                spoiler.chief.pl.ReturnAACost(Game.Instance.aactions[6]);
             }
             else
             {
@@ -638,7 +638,7 @@ public class Pub : MonoBehaviour
         scout.StartJob(Game.Instance.jobs[9]);
         scout.cur_pub = GetComponent<Pub>();
         scout.StartAAction(Game.Instance.aactions[1]);
-        chief.pl.MakeAgentAction(Game.Instance.aactions[1], GetComponent<Pub>(),scout);
+        scout.chief.pl.MakeAgentAction(Game.Instance.aactions[1], GetComponent<Pub>(),scout);
     }
 
     public void StopRazvedka()
@@ -661,7 +661,7 @@ public class Pub : MonoBehaviour
         thief.StartJob(Game.Instance.jobs[9]);
         thief.StartAAction(Game.Instance.aactions[2]);
         thief.cur_pub = GetComponent<Pub>();
-        chief.pl.MakeAgentAction(Game.Instance.aactions[2], GetComponent<Pub>(), thief);
+        thief.chief.pl.MakeAgentAction(Game.Instance.aactions[2], GetComponent<Pub>(), thief);
     }
 
     public void StopStealing()
@@ -681,7 +681,7 @@ public class Pub : MonoBehaviour
         bprovoker.StartJob(Game.Instance.jobs[9]);
         bprovoker.StartAAction(Game.Instance.aactions[3]);
         bprovoker.cur_pub = GetComponent<Pub>();
-        chief.pl.MakeAgentAction(Game.Instance.aactions[3], GetComponent<Pub>(), bprovoker);
+        bprovoker.chief.pl.MakeAgentAction(Game.Instance.aactions[3], GetComponent<Pub>(), bprovoker);
     }
 
     public void StopProvoke()
@@ -701,7 +701,7 @@ public class Pub : MonoBehaviour
         pprovoker.StartJob(Game.Instance.jobs[9]);
         pprovoker.StartAAction(Game.Instance.aactions[4]);
         pprovoker.cur_pub = GetComponent<Pub>();
-        chief.pl.MakeAgentAction(Game.Instance.aactions[4], GetComponent<Pub>(), pprovoker);
+        pprovoker.chief.pl.MakeAgentAction(Game.Instance.aactions[4], GetComponent<Pub>(), pprovoker);
     }
 
     public void StopProverka()
@@ -721,7 +721,7 @@ public class Pub : MonoBehaviour
         antipr.StartJob(Game.Instance.jobs[9]);
         antipr.StartAAction(Game.Instance.aactions[5]);
         antipr.cur_pub = GetComponent<Pub>();
-        chief.pl.MakeAgentAction(Game.Instance.aactions[5], GetComponent<Pub>(), antipr);
+        antipr.chief.pl.MakeAgentAction(Game.Instance.aactions[5], GetComponent<Pub>(), antipr);
     }
 
     public void StopAntiPR()
@@ -741,7 +741,7 @@ public class Pub : MonoBehaviour
         spoiler.StartJob(Game.Instance.jobs[9]);
         spoiler.StartAAction(Game.Instance.aactions[6]);
         spoiler.cur_pub = GetComponent<Pub>();
-        chief.pl.MakeAgentAction(Game.Instance.aactions[6], GetComponent<Pub>(), spoiler);
+        spoiler.chief.pl.MakeAgentAction(Game.Instance.aactions[6], GetComponent<Pub>(), spoiler);
     }
 
     public void StopSpoiling()

@@ -223,6 +223,9 @@ public class PubWindow : MonoBehaviour
 	public void ShowBeerPanel(bool sale)
 	{
 		_sale = sale;
+		// Both lists are built while shown (a tab under a hidden list finds no TabIncrease); one is hidden below.
+		bsContent.gameObject.SetActive(true);
+		btContent.gameObject.SetActive(true);
 		bsText.text = L("Пиво в продаже ", "Beer in selling ", "Bier im Verkauf ", "Bière en vente ", "Cerveza en la venta ") + pub.PubStock();
 		btText.text = L("Подвоз пива ", "Beer in transit ", "Zufuhr von Bier ", "Bière en transit ", "Cerveza en tránsito ") + pub.PubTrans();
 		Wire(bsButton, delegate () { ShowBeerPanel(true); });

@@ -26,6 +26,7 @@ public class SusloTab : SortTab
         pintsText.text = s.pints.ToString();
         timeText.text = s.time.ToString();
         noteField.text = suslo.beer.beer_note;
+        noteField.onEndEdit.AddListener(delegate { SetNote(); });
         qualityText.text = s.beer.quality.ToString() + "%";
 
         // Only the first true language flag is used; with none set, nameText keeps its previous

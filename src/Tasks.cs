@@ -277,7 +277,7 @@ public class Tasks : MonoBehaviour
 				Game.Instance.player.money >= 6000) ||
 			(task_comlete [5] && !task_comlete [6] && Game.Instance.tasksSystem.DeadEnemies () == 1) ||
 			(task_comlete [7] && !task_comlete [8] && Game.Instance.player.ft_income >= 15000) ||
-			(task_comlete [8] && !task_comlete [9] && CompanyValue (Game.Instance.player) >= 150000))
+			(task_comlete [8] && !task_comlete [9] && CompanyValue (Game.Instance.player) >= 175000))
 		{
 			// The timer is paused before the completion window opens, so game time does not run
 			// while the window is shown.
