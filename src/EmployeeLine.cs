@@ -27,6 +27,7 @@ public class EmployeeLine : InfoTab
         empPanel.gameObject.SetActive(true);
         nameText.text = employee.emp_name;
         notePanel.GetComponent<InputField>().text = employee.note;
+        notePanel.GetComponent<InputField>().onEndEdit.AddListener(delegate { SetNote(); });
 
         // A free employee gets the job button, which opens the work tip for this row; a busy one
         // shows the job icon, its name and the hours left.

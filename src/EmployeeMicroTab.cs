@@ -20,6 +20,7 @@ public class EmployeeMicroTab : InfoTab
     {
         nameText.text = employee.emp_name;
         notePanel.GetComponent<InputField>().text = employee.note;
+        notePanel.GetComponent<InputField>().onEndEdit.AddListener(delegate { SetNote(); });
 
         if (employee.cur_job == null)
         {
