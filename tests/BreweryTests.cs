@@ -1,31 +1,22 @@
 // J8-J11: raw materials and stock, recipes and brands, brewing, equipment — driven through the brewery panel as a player does.
 using Host;
 using Xunit;
+using static Play;
 
 public class BreweryTests
 {
-    const string NewGame = "call MainMenuScreen.ShowNewGameWindow\ntype field Brewer\npress yesButton\npress closeButton\npress button2\npress closeButton\n";
     // Recipes tab (its list opened once with RecipesPanelTab.ShowClick): brew the first listed recipe with the boss in free kettle #N, 40 pints.
     static string PrepareBrew(int kettle = 1) => "call BreweryScreen.ShowInfoScreenClick 2\npress brewButton#1\npress boilerButton\n" +
         $"hover backImage#{kettle}\nkey Mouse0\npress employeeButton\nhover backImage#1\nkey Mouse0\npress OneInButton\n";
     // The boss given the brewing job (staff list, job tip): recipe #N, first free kettle, 40 pints, automatic brewing.
     static string EmployeeBrew(int recipe) => "call ManagementScreen.ShowInfoScreenClick 2\npress jobButton\nwait 0.5\npress brewButton\npress recipeButton\n" +
         $"hover backImage#{recipe}\nkey Mouse0\npress boilerButton\nhover backImage#1\nkey Mouse0\npress OneInButton\npress buyrawButton\npress autoButton\ncall ManagementScreen.ClosePanel\n";
-    static string Hours(int n) => string.Concat(Enumerable.Repeat("call Game.SkipHour\n", n));
 
     static Runner Start(out string output)
     {
-        var dir = Path.Combine(Path.GetTempPath(), "brewer-test-" + Guid.NewGuid().ToString("N"));
-        var h = new Runner(dir, 3);
-        output = h.Run(NewGame);
+        var h = new Runner(NewDataDir(), 3);
+        output = h.Run(NewGame("Brewer"));
         return h;
-    }
-
-    static void AssertClean(string output)
-    {
-        Assert.DoesNotContain("ERROR.txt:", output);
-        Assert.DoesNotContain("Exception:", output);
-        Assert.DoesNotContain("error:", output);
     }
 
     [Fact] // J8

@@ -1,21 +1,19 @@
 // J19-J22: events, orders and messages; the festival; campaign tasks and the end; achievements — played from a new game.
 using Host;
 using Xunit;
+using static Play;
 using Object = UnityEngine.Object;
 
 public class CampaignTests
 {
-    // New game "Hops", tutorial declined, the task 0 window closed.
-    const string NewGame = "call MainMenuScreen.ShowNewGameWindow\ntype field Hops\npress yesButton\npress closeButton\npress button2\npress closeButton\n";
     static string NewPub(string district, string name) => $"click {district}_gran\npress newpubButton\ntype nameField {name}\npress yesButton\n";
     const string Tip = "wait 2\npress closeButton#2\n"; // a campaign infotip over the district window
     const string Close3 = "press closeButton\npress closeButton\npress closeButton\n";
-    static string Last(string o) => o.Split("> show").Last();
 
     static Runner Start(out string o, int seed = 1)
     {
-        var h = new Runner(Path.Combine(Path.GetTempPath(), "brewer-campaign-" + Guid.NewGuid().ToString("N")), seed);
-        o = h.Run(NewGame);
+        var h = new Runner(NewDataDir(), seed);
+        o = h.Run(NewGame("Hops")); // tutorial declined, the task 0 window closed
         return h;
     }
 
@@ -53,13 +51,6 @@ public class CampaignTests
     {
         var s = g.sorts[sort];
         g.player.AddReadyBeer(s, s.sort_name, pints, qual, alco, sweet, crea, s.fix_srok, s.fix_price, g.companies[0]);
-    }
-
-    static void AssertClean(string output)
-    {
-        Assert.DoesNotContain("ERROR.txt:", output);
-        Assert.DoesNotContain("Exception:", output);
-        Assert.DoesNotContain("error:", output);
     }
 
     [Fact] // J19: an inspection in a dirty pub, its window and message

@@ -2,28 +2,12 @@
 using Host;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 public class MenuTests
 {
-    static string NewDataDir()
-    {
-        var dir = Path.Combine(Path.GetTempPath(), "brewer-menu-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
-        return dir;
-    }
-
-    static void AssertClean(string output)
-    {
-        Assert.DoesNotContain("ERROR.txt:", output);
-        Assert.DoesNotContain("Exception:", output);
-        Assert.DoesNotContain("error:", output);
-    }
-
     static string Setting(string dir, string name) =>
         System.Xml.Linq.XDocument.Load(Path.Combine(dir, "SaveSettings.xml")).Root.Element(name).Value;
-
-    // New game "Hopfen" (easy), the tutorial declined, the first task window closed: the map with no window open.
-    const string NewGame = "call MainMenuScreen.ShowNewGameWindow\ntype field Hopfen\npress yesButton\npress closeButton\npress button2\npress closeButton\n";
 
     // A day: its hours, the day's results window closed, the night.
     static string Days(int n) => string.Concat(Enumerable.Repeat(string.Concat(Enumerable.Repeat("call Game.SkipHour\n", 16)) + "press closeButton\ncall Game.NightClick\nwait 2.1\n", n));
@@ -64,7 +48,7 @@ public class MenuTests
         h = new Runner(dir, 1);
         Assert.Equal((0.7f, 0.35f, true, 1), (h.Game.sound_volume, h.Game.music_volume, h.Game.timer._autopause, h.Game.autosave_period));
         // in the game's menu: the window shows the saved values; each click is written at once
-        output = h.Run(NewGame + "key Escape\npress settingsButton\nshow");
+        output = h.Run(NewGame("Hopfen") + "key Escape\npress settingsButton\nshow");
         Assert.Contains("soundText: 70", output);
         Assert.Contains("musicText: 35", output);
         var w = UnityEngine.Object.FindObjectOfType<SettingsWindow>();
@@ -104,7 +88,7 @@ public class MenuTests
     public void InGameMenuOpensItsWindowsAndExitsToMainMenu()
     {
         var h = new Runner(NewDataDir(), 1);
-        string output = h.Run(NewGame + "key Escape\nshow");
+        string output = h.Run(NewGame("Hopfen") + "key Escape\nshow");
         Assert.Contains("[ExitButton] ВЫЙТИ В ГЛАВНОЕ МЕНЮ", output);
         output = h.Run("press closeButton\nshow");
         Assert.DoesNotContain("ВОЗВРАТ В ИГРУ", output);
@@ -151,7 +135,7 @@ public class MenuTests
         var dir = NewDataDir();
         var h = new Runner(dir, 1);
         // a pub opened, malt and hops bought, some hours played, then saved in slot 1
-        string output = h.Run(NewGame + "click boduny_gran\npress newpubButton\ntype nameField Kneipe\npress yesButton\npress closeButton\npress closeButton\npress closeButton\n"
+        string output = h.Run(NewGame("Hopfen") + "click boduny_gran\npress newpubButton\ntype nameField Kneipe\npress yesButton\npress closeButton\npress closeButton\npress closeButton\n"
             + "call BreweryScreen.ShowInfoScreenClick 3\npress buybarleyButton\npress buybarleyButton\npress buycheaphopButton\npress closeButton\n"
             + "call Game.SkipHour\ncall Game.SkipHour\ncall Game.SkipHour\nkey Escape\npress saveButton\npress loadButtons1\npress yesButton\ntype nameField first\npress yesButton\nshow");
         Assert.Contains("[loadButtons1] first", output);
@@ -190,7 +174,7 @@ public class MenuTests
         var dir = NewDataDir();
         var h = new Runner(dir, 1);
         // weekly in the settings (the scene's default is monthly: same rule, four times as long)
-        string output = h.Run(NewGame + "key Escape\npress settingsButton\npress autoperiodButton1\npress closeButton\nkey Escape\n" + Days(6) + "key Escape\npress loadButton\nshow");
+        string output = h.Run(NewGame("Hopfen") + "key Escape\npress settingsButton\npress autoperiodButton1\npress closeButton\nkey Escape\n" + Days(6) + "key Escape\npress loadButton\nshow");
         Assert.Contains("[autoloadButton] ---", output);
         output += h.Run("call LoadGameWindow.AutoLoad\nshow\npress closeButton\nkey Escape\n" + Days(1));
         Assert.DoesNotContain("Загрузить игру?", output); // the empty autosave slot is refused

@@ -1,11 +1,11 @@
 // J14-J15: cars and delivery, districts and pubs — driven through the map, the brewery panel and the pub window as a player does.
 using Host;
 using Xunit;
+using static Play;
 
 public class PubTests
 {
-    // New game, tutorial declined; the pub "Ale House" opened in Большие Бодуны ($4000) and the task windows closed.
-    const string NewGame = "call MainMenuScreen.ShowNewGameWindow\ntype field Brewer\npress yesButton\npress closeButton\npress button2\npress closeButton\n";
+    // The pub "Ale House" opened in Большие Бодуны ($4000) and the task windows closed.
     const string OpenPub = "click boduny_gran\npress newpubButton\ntype nameField Ale House\npress yesButton\npress closeButton\npress closeButton\npress closeButton\n";
     const string Cars = "call BreweryScreen.ShowInfoScreenClick 4\ncall headtabs2.ShowClick\n";
     // Car #1: the stock's beer #N loaded whole, then sent with the boss to the only pub.
@@ -13,21 +13,12 @@ public class PubTests
         "press pubButton\nhover backImage#1\nkey Mouse0\npress employeeButton\nhover backImage#1\nkey Mouse0\nwait 0.1\npress yesButton\n";
     const string PubWindow = "call BreweryScreen.ClosePanel\nclick boduny_gran\npress pubButton\n";
     const string Bartender = "press jobmarkButton\npress openpubButton\npress employeeButton\nhover backImage#1\nkey Mouse0\nwait 0.1\npress startjobButton\n";
-    static string Hours(int n) => string.Concat(Enumerable.Repeat("call Game.SkipHour\n", n));
-    static string Last(string o) => o.Split("> show").Last();
 
     static Runner Start(out string output, int seed = 2)
     {
-        var h = new Runner(Path.Combine(Path.GetTempPath(), "brewer-pub-" + Guid.NewGuid().ToString("N")), seed);
-        output = h.Run(NewGame);
+        var h = new Runner(NewDataDir(), seed);
+        output = h.Run(NewGame("Brewer"));
         return h;
-    }
-
-    static void AssertClean(string output)
-    {
-        Assert.DoesNotContain("ERROR.txt:", output);
-        Assert.DoesNotContain("Exception:", output);
-        Assert.DoesNotContain("error:", output);
     }
 
     [Fact] // J14
@@ -38,9 +29,11 @@ public class PubTests
         Assert.Equal(2, h.Game.player.cars.Count);
         Assert.Contains("statusText: Перевозка в паб \"Ale House\" ( 2 ч )", Last(o));
         Assert.Contains("moneyText: $ 1000", Last(o)); // 7000 - pub 4000 - car 2000
-        o += h.Run(Hours(1) + PubWindow + "press beermarkButton\npress btButton\nshow");
+        o += h.Run(Hours(1) + "show");
+        Assert.Contains("statusText: Перевозка в паб \"Ale House\" ( 1 ч )", Last(o)); // the open list follows the hours
+        o += h.Run(PubWindow + "press beermarkButton\npress btButton\nshow");
         Assert.Contains("arriveText: Прибудет через 1 ч", Last(o));
-        o += h.Run(Hours(1) + "press beermarkButton\npress bsButton\nshow");
+        o += h.Run(Hours(1) + "press bsButton\nshow");
         Assert.Contains("[beermarkButton] Склад паба 400/1600", Last(o));
         Assert.Contains("nameText: Новоприморский ёрш", Last(o));
         Assert.Empty(h.Game.player.cars[0].cargo);

@@ -1,16 +1,14 @@
 // J16 rivals (AI companies, management lines, rival pub window, bankruptcy, merge) and J17 espionage (agent actions).
 using Host;
 using Xunit;
+using static Play;
 
 public class RivalTests
 {
-    const string NewGame = "call MainMenuScreen.ShowNewGameWindow\ntype field Hopper\npress normButton\npress yesButton\npress closeButton\npress button2\npress closeButton";
-    static string Hours(int n) => string.Concat(Enumerable.Repeat("call Game.SkipHour\n", n));
-
     static Runner Start(out Game g, bool rivalsOpen = false)
     {
-        var h = new Runner(Path.Combine(Path.GetTempPath(), "brewer-test-" + Guid.NewGuid().ToString("N")), 1);
-        Clean(h.Run(NewGame));
+        var h = new Runner(NewDataDir(), 1);
+        AssertClean(h.Run(NewGame("Hopper", normal: true)));
         g = h.Game;
         // the campaign has reached the rivals (task 5 done, the whole map shown)
         if (rivalsOpen)
@@ -23,26 +21,19 @@ public class RivalTests
         return h;
     }
 
-    static void Clean(string o)
-    {
-        Assert.DoesNotContain("Exception:", o);
-        Assert.DoesNotContain("ERROR.txt:", o);
-        Assert.DoesNotContain("error:", o);
-    }
-
     [Fact]
     public void RivalsBrewSellAndShowInManagement()
     {
         var h = Start(out var g);
         string o = h.Run(Hours(15)); // 23:00
-        Clean(o);
+        AssertClean(o);
         foreach (var e in g.enemies)
         {
             Assert.True(e.pubs[0]._open && e.pubs[0].cur_day_beer > 0 && e.pubs[0].cur_day_income > 0, e.company.company_name + " sold nothing");
             Assert.True(e.suslo.Count > 0 && e.pubs[0].beer_sale.Count > 0, e.company.company_name + " brewed or delivered nothing");
         }
         o = h.Run("call ManagementScreen.ShowInfoScreenClick 4\nshow\npress razvedkaButton#1\nshow");
-        Clean(o);
+        AssertClean(o);
         foreach (var e in g.enemies) Assert.Contains("companynameText: " + e.company.company_name, o);
         Assert.Contains("populText: Популярность ?", o);
         var p = g.enemies[0].pubs[0];
@@ -56,7 +47,7 @@ public class RivalTests
     public void RivalGoesBankruptAtMidnight()
     {
         var h = Start(out var g);
-        Clean(h.Run(Hours(15)));
+        AssertClean(h.Run(Hours(15)));
         var r = g.enemies[0];
         int reward = r.pubs[0].district.pub_cost;
         r.pubs[0].rent = 0; // its profitability driven down
@@ -66,7 +57,7 @@ public class RivalTests
         Assert.Empty(r.pubs);
         Assert.Equal(reward, g.player.cur_day_income_other);
         o = h.Run("press button1\ncall Game.NightClick\nwait 3\n" + Hours(10) + "call ManagementScreen.ShowInfoScreenClick 4\nshow");
-        Clean(o);
+        AssertClean(o);
         Assert.DoesNotContain(r.company.company_name, o.Substring(o.LastIndexOf("> show")));
         Assert.Contains("companynameText: " + g.enemies[1].company.company_name, o);
     }
@@ -92,7 +83,7 @@ public class RivalTests
         Assert.Same(p, g.player.pubs.Single());
         Assert.Same(p, p.district.playerPub);
         Assert.Equal(1, g.tasksSystem.merged_enemies);
-        Clean(o + h.Run(Hours(8)));
+        AssertClean(o + h.Run(Hours(8)));
     }
 
     [Fact]
@@ -102,7 +93,7 @@ public class RivalTests
         var p = g.enemies[0].pubs[0];
         string district = g.districtNames[Array.IndexOf(g.districts, p.district)].name;
         string o = h.Run(Hours(9) + $"click {district}\npress razvedkaButton\npress employeeButton\nhover backImage\nkey Mouse0\nwait 0.1\npress startjobButton\nshow");
-        Clean(o);
+        AssertClean(o);
         Assert.Contains("[agentButton] Босс", o);
         Assert.Contains("aainfoTexts1: Шанс 85%  $ 100", o);
         Assert.Contains("aainfoTexts4: Шанс 20%  $ 500", o);
@@ -113,7 +104,7 @@ public class RivalTests
         Assert.Contains("aainfoTexts1: Босс  2 ч", o);
         Assert.Equal(money - 100, g.player.money, 2);
         o = h.Run(Hours(2) + "show");
-        Clean(o);
+        AssertClean(o);
         // the district window's one rival line and the rival pub window
         Assert.Equal(2, o[o.LastIndexOf("> show")..].Split("companynameText: " + p.chief.company_name).Length - 1);
         if (o.Contains("txt: Агент Босс выполнил задание / (Разведать обстановку)"))
@@ -145,7 +136,7 @@ public class RivalTests
         Assert.Equal(Math.Round(p.cur_day_income * 0.5f, 2), g.player.cur_day_income_other, 2); // half the rival's takings
         Assert.True(p._succes_spy);
         o = h.Run("press button1\npress BprovokeButton\npress button1\n" + Hours(2) + "show");
-        Clean(o);
+        AssertClean(o);
         Assert.Contains("txt: Агент Босс не выполнил задание и был замечен / (Спровоцировать дебош)", o);
         Assert.Equal(1, p.spy_detected);
         Assert.False(p._brawl);
@@ -155,7 +146,7 @@ public class RivalTests
     public void RivalSpyIsPaidByItsCompanyAndAGuardWorksAgainstIt()
     {
         var h = Start(out var g);
-        Clean(h.Run(Hours(9)));
+        AssertClean(h.Run(Hours(9)));
         var rival = g.enemies[0];
         g.player.OpenNewPub(g.districts[0], g.companies[0], "Mine"); // as PubNameWindow does
         var mine = g.player.pubs[0];

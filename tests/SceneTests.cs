@@ -3,38 +3,25 @@ using Host;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 using Object = UnityEngine.Object;
 
 public class SceneTests
 {
-    static string NewDataDir()
-    {
-        var dir = Path.Combine(Path.GetTempPath(), "brewer-test-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
-        return dir;
-    }
-
-    const string NewGame = "call MainMenuScreen.ShowNewGameWindow\ntype field Hopworks\npress normButton\npress yesButton\n" +
-        "press closeButton\npress button2\npress closeButton"; // welcome tip, no tutorial, first task
     const string OpenPub = "click boduny_gran\npress newpubButton\ntype nameField Barrel\npress yesButton\npress closeButton\npress closeButton";
 
     static Runner Start(bool english = false)
     {
         var dir = NewDataDir();
         if (english)
-            File.WriteAllText(Path.Combine(dir, "SaveSettings.xml"), "<SaveSets><Sound_Volume>0</Sound_Volume><Music_Volume>0</Music_Volume>" +
-                "<_English>1</_English><_Russian>0</_Russian><_German>0</_German><_French>0</_French><_Spanish>0</_Spanish><_AutoPause>0</_AutoPause>" +
-                "<_Windowed>0</_Windowed><AutoSave_Period>1</AutoSave_Period><Width>1920</Width><Height>1080</Height>" +
-                string.Concat(Enumerable.Range(1, 10).Select(i => $"<Save{i}_Name>---</Save{i}_Name>")) + "</SaveSets>");
+            File.WriteAllText(Path.Combine(dir, "SaveSettings.xml"), Settings(true, volume: "0"));
         return new Runner(dir, 1);
     }
 
     static string Run(Runner h, string script)
     {
         string output = h.Run(script);
-        Assert.DoesNotContain("ERROR.txt:", output);
-        Assert.DoesNotContain("Exception:", output);
-        Assert.DoesNotContain("error:", output);
+        AssertClean(output);
         return output;
     }
 
@@ -44,7 +31,7 @@ public class SceneTests
     public void J24_HoverShowsTipInGameLanguage_LeavingHidesIt()
     {
         var h = Start(english: true);
-        Run(h, NewGame + "\n" + OpenPub + "\npress pubButton\nhover drinkTips1\nwait 0.1");
+        Run(h, NewGame("Hopworks", normal: true) + OpenPub + "\npress pubButton\nhover drinkTips1\nwait 0.1");
         Assert.True(Tip.activeInHierarchy);
         Assert.Equal("No sales", Tip.GetComponent<TooltipComponent>().Content.text);
         Run(h, "unhover\nwait 0.1");
@@ -55,7 +42,7 @@ public class SceneTests
     public void J24_CharTipPanelAndWorkTipFollowThePointer()
     {
         var h = Start();
-        Run(h, NewGame + "\n" + OpenPub + "\ncall BreweryScreen.ShowInfoScreenClick 1\ncall ReadyBeerPanelTab.ShowClick\nhover BeerTab(Clone)#1");
+        Run(h, NewGame("Hopworks", normal: true) + OpenPub + "\ncall BreweryScreen.ShowInfoScreenClick 1\ncall ReadyBeerPanelTab.ShowClick\nhover BeerTab(Clone)#1");
         var panel = Game.Instance.breweryPanel.specialpanel;
         Assert.True(panel.gameObject.activeInHierarchy);
         Assert.StartsWith("Крепость  ", panel.alcoText.text);
@@ -73,7 +60,7 @@ public class SceneTests
     public void J24_NoTipForAHireLine_TipGoesWithItsClosedWindow()
     {
         var h = Start();
-        Run(h, NewGame + "\n" + OpenPub + "\ncall ManagementScreen.ShowInfoScreenClick 2\nhover EmployeeLine(Clone)#2"); // the line that offers hiring
+        Run(h, NewGame("Hopworks", normal: true) + OpenPub + "\ncall ManagementScreen.ShowInfoScreenClick 2\nhover EmployeeLine(Clone)#2"); // the line that offers hiring
         var panel = Game.Instance.managementPanel.specialpanel;
         Assert.False(panel.gameObject.activeInHierarchy);
         Run(h, "hover EmployeeLine(Clone)#1"); // the boss
@@ -88,7 +75,7 @@ public class SceneTests
     public void J25_KeysMoveMapCameraWithinBounds_WindowsDimAndBlock()
     {
         var h = Start();
-        Run(h, NewGame);
+        Run(h, NewGame("Hopworks", normal: true));
         var cam = Game.Instance.mapCamera.transform;
         var move = cam.GetComponent<CameraMove>();
         float x0 = cam.position.x, y0 = cam.position.y;
@@ -123,7 +110,7 @@ public class SceneTests
     public void J26_SortingReordersStockByColumn()
     {
         var h = Start();
-        Run(h, NewGame + "\n" + OpenPub + "\ncall BreweryScreen.ShowInfoScreenClick 1\ncall ReadyBeerPanelTab.ShowClick\npress PintsSortButton");
+        Run(h, NewGame("Hopworks", normal: true) + OpenPub + "\ncall BreweryScreen.ShowInfoScreenClick 1\ncall ReadyBeerPanelTab.ShowClick\npress PintsSortButton");
         var tabs = Game.Instance.breweryPanel.content1.GetComponent<InfoPanel>().alltabs1;
         var beers = Stock();
         Assert.Equal(Game.Instance.player.readybeer.Count, beers.Count);
@@ -141,7 +128,7 @@ public class SceneTests
     public void J26_SortingInAChoiceWindowKeepsEveryRowAndPicksTheHoveredOne()
     {
         var h = Start();
-        Run(h, NewGame + "\ncall ManagementScreen.ShowInfoScreenClick 2\npress jobButton#1\nhover WorkTip(Clone)\npress brewButton\npress recipeButton\npress PriceSortButton");
+        Run(h, NewGame("Hopworks", normal: true) + "call ManagementScreen.ShowInfoScreenClick 2\npress jobButton#1\nhover WorkTip(Clone)\npress brewButton\npress recipeButton\npress PriceSortButton");
         var list = Object.FindObjectOfType<ChoiseSortWindow>().content.GetComponent<InfoPanel>().alltabs1.Select(t => ((RecipeTab)t).recipe).ToList();
         Assert.Equal(Game.Instance.player.recipes.Count, list.Count);
         Assert.Equal(list.Select(r => r.sort.fix_price).OrderByDescending(p => p), list.Select(r => r.sort.fix_price)); // dearest first

@@ -2,11 +2,11 @@
 // screen, the work tip, the job windows and the schedule as a player does.
 using Host;
 using Xunit;
+using static Play;
 
 public class StaffTests
 {
-    // New game, tutorial declined; the pub opened in Большие Бодуны and the task windows closed.
-    const string NewGame = "call MainMenuScreen.ShowNewGameWindow\ntype field Brewer\npress yesButton\npress closeButton\npress button2\npress closeButton\n";
+    // The pub opened in Большие Бодуны and the task windows closed.
     const string OpenPub = "click boduny_gran\npress newpubButton\ntype nameField Bar\npress yesButton\npress closeButton\npress closeButton\npress closeButton\n";
     const string Staff = "call ManagementScreen.ShowInfoScreenClick 2\n";
     const string Hire = "press HireButton\npress button1\n";
@@ -17,21 +17,12 @@ public class StaffTests
     static string Brew(int n) => $"press jobButton#{n}\npress brewButton\npress recipeButton\nhover backImage#1\nkey Mouse0\npress boilerButton\n" +
         "hover backImage#1\nkey Mouse0\npress OneInButton\npress buyrawButton\npress autoButton\npress yesButton\n";
     const string Night = "press closeButton\ncall Game.NightClick\nwait 3\n";
-    static string Hours(int n) => string.Concat(Enumerable.Repeat("call Game.SkipHour\n", n));
-    static string Last(string o) => o.Split("> show").Last();
 
     static Runner Start(out string output)
     {
-        var h = new Runner(Path.Combine(Path.GetTempPath(), "brewer-staff-" + Guid.NewGuid().ToString("N")), 3);
-        output = h.Run(NewGame);
+        var h = new Runner(NewDataDir(), 3);
+        output = h.Run(NewGame("Brewer"));
         return h;
-    }
-
-    static void AssertClean(string output)
-    {
-        Assert.DoesNotContain("ERROR.txt:", output);
-        Assert.DoesNotContain("Exception:", output);
-        Assert.DoesNotContain("error:", output);
     }
 
     [Fact] // J12: hire and fire with their dialogs; a busy employee can't be fired

@@ -1,26 +1,16 @@
 // J7 time and days, J18 finance, J23 tutorial.
 using Host;
 using Xunit;
+using static Play;
 
 public class TimeTests
 {
     // English, as SaveLoadSystem.SaveSettings writes it; autopause as given.
     static Runner Start(bool autopause = false)
     {
-        var dir = Path.Combine(Path.GetTempPath(), "brewer-time-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
-        File.WriteAllText(Path.Combine(dir, "SaveSettings.xml"), "<SaveSets><Sound_Volume>0.5</Sound_Volume><Music_Volume>0.5</Music_Volume>" +
-            "<_English>1</_English><_Russian>0</_Russian><_German>0</_German><_French>0</_French><_Spanish>0</_Spanish>" +
-            $"<_AutoPause>{(autopause ? 1 : 0)}</_AutoPause><_Windowed>0</_Windowed><AutoSave_Period>0</AutoSave_Period><Width>1920</Width><Height>1080</Height>" +
-            string.Concat(Enumerable.Range(1, 10).Select(i => $"<Save{i}_Name>---</Save{i}_Name>")) + "</SaveSets>");
+        var dir = NewDataDir();
+        File.WriteAllText(Path.Combine(dir, "SaveSettings.xml"), Settings(true, autopause, autosave: 0));
         return new Runner(dir, 1);
-    }
-
-    static void AssertClean(string output)
-    {
-        Assert.DoesNotContain("ERROR.txt:", output);
-        Assert.DoesNotContain("Exception:", output);
-        Assert.DoesNotContain("error:", output);
     }
 
     // A new game ("Brewski", normal) up to the tutorial question; then on (button1) or off (button2).
@@ -35,7 +25,6 @@ public class TimeTests
         "hover backImage\nkey Mouse0\nwait 0.2\npress button1\nhover backImage\nkey Mouse0\nwait 0.2\npress button1\npress cancelcargoButton\n" +
         "press starttransButton\npress pubButton\nhover backImage\nkey Mouse0\nwait 0.2\npress employeeButton\nhover backImage\nkey Mouse0\nwait 0.2\n" +
         "press yesButton\ncall BreweryScreen.ClosePanel\n";
-    static string Hours(int n) => string.Concat(Enumerable.Repeat("call Game.SkipHour\n", n));
 
     [Fact]
     public void SpacePlaysAndPausesKeysSetSpeedAndTheDayEndsInNightAndMorning()
