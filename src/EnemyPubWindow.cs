@@ -200,7 +200,7 @@ public class EnemyPubWindow : MonoBehaviour
 			Say("Недостаточно денег", "Not enough money", "Nicht genug Geld", "Pas assez d'argent", "No hay suficiente dinero");
 			return;
 		}
-		Canvas c = NewCanvas();
+		Canvas c = Game.Instance.WindowCanvas(true);
 		DialogWindow window = Instantiate(Game.Instance.dialogWindowPrefab, c.transform).GetComponent<DialogWindow>();
 		c.gameObject.SetActive(true);
 		window.ShowMergeDialog(pub.chief.pl, (int)cost);
@@ -216,7 +216,7 @@ public class EnemyPubWindow : MonoBehaviour
 			Say("Нет свободных рук", "There are no free employees", "Es gibt keine freien Mitarbeiter", "Il n'y a pas de libre employés", "No hay empleados libres");
 			return;
 		}
-		Canvas c = NewCanvas();
+		Canvas c = Game.Instance.WindowCanvas(true);
 		ChoiseEmployeeWindow w = Instantiate(Game.Instance.choiseemployeeWindowPrefab, c.transform).GetComponent<ChoiseEmployeeWindow>();
 		c.gameObject.SetActive(true);
 		w.parent = gameObject;
@@ -225,7 +225,7 @@ public class EnemyPubWindow : MonoBehaviour
 
 	public void ShowDialog(Employee emp, Button but)
 	{
-		Canvas c = NewCanvas();
+		Canvas c = Game.Instance.WindowCanvas(true);
 		DialogWindow window = Instantiate(Game.Instance.dialogWindowPrefab, c.transform).GetComponent<DialogWindow>();
 		c.gameObject.SetActive(true);
 		window.ShowDialogWindow2(gameObject, emp, but);
@@ -240,29 +240,4 @@ public class EnemyPubWindow : MonoBehaviour
 		else if (Game.Instance._spanish == true) Game.Instance.ShowOneButtonWindow(es);
 	}
 
-	// A popup canvas stacked 10 above the topmost one, as the other windows make it.
-	Canvas NewCanvas()
-	{
-		Canvas c = Instantiate(Game.Instance.wCanvas);
-		c.renderMode = RenderMode.ScreenSpaceCamera;
-		if (Game.Instance.mapCamera.gameObject.activeInHierarchy)
-			c.worldCamera = Game.Instance.mapCamera;
-		else if (Game.Instance.mainmenuCamera.gameObject.activeInHierarchy)
-			c.worldCamera = Game.Instance.mainmenuCamera;
-		else if (Game.Instance.brewingCamera.gameObject.activeInHierarchy)
-			c.worldCamera = Game.Instance.brewingCamera;
-		c.planeDistance = 1;
-
-		Game.Instance.active_canvas.Add(c);
-		Game.Instance.block_canvas.Add(c);
-		if (Game.Instance.active_canvas.Count > 1)
-			c.sortingOrder = 10 + Game.Instance.active_canvas[Game.Instance.active_canvas.Count - 2].sortingOrder;
-		else
-			c.sortingOrder = 210;
-
-		c.GetComponent<CanvasScaler>().uiScaleMode = CanvasScaler.ScaleMode.ScaleWithScreenSize;
-		c.GetComponent<CanvasScaler>().referenceResolution = new Vector2(Game.Instance.mapCanvas.GetComponent<CanvasScaler>().referenceResolution.x, Game.Instance.mapCanvas.GetComponent<CanvasScaler>().referenceResolution.y);
-		c.GetComponent<CanvasScaler>().matchWidthOrHeight = 1;
-		return c;
-	}
 }

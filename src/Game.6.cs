@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public partial class Game : MonoBehaviour {
 
 	// Новый канвас окна поверх открытых, как у остальных окон; _block - окно блокирует карту и время
-	Canvas WindowCanvas(bool _block) {
+	public Canvas WindowCanvas(bool _block) {
 		Canvas c = Instantiate(wCanvas);
 		c.renderMode = RenderMode.ScreenSpaceCamera;
 		if (mapCamera.gameObject.activeInHierarchy) c.worldCamera = mapCamera;

@@ -509,7 +509,7 @@ public class PubWindow : MonoBehaviour
 	/// </summary>
 	public void RenameClick()
 	{
-		Canvas c = NewCanvas();
+		Canvas c = Game.Instance.WindowCanvas(true);
 		PubNameWindow w = Instantiate(Game.Instance.pubnameWindowPrefab, c.transform).GetComponent<PubNameWindow>();
 		c.gameObject.SetActive(true);
 		w.distr = pub.district;
@@ -519,7 +519,7 @@ public class PubWindow : MonoBehaviour
 
 	public void ShowChoiseJobWindow(Job j)
 	{
-		Canvas c = NewCanvas();
+		Canvas c = Game.Instance.WindowCanvas(true);
 		ChoiseJobWindow w = Instantiate(Game.Instance.choisejobWindowPrefab, c.transform).GetComponent<ChoiseJobWindow>();
 		w.parent = gameObject;
 		c.gameObject.SetActive(true);
@@ -531,46 +531,12 @@ public class PubWindow : MonoBehaviour
 	/// </summary>
 	public void ShowDialogWindow(InfoTab infotab, Button but)
 	{
-		Canvas c = NewCanvas();
+		Canvas c = Game.Instance.WindowCanvas(true);
 		DialogWindow w = Instantiate(Game.Instance.dialogWindowPrefab, c.transform).GetComponent<DialogWindow>();
 		c.gameObject.SetActive(true);
 		w.ShowDialogWindow(c, gameObject, infotab, but);
 	}
 
-	// A new window canvas over the open ones, set up like the other popups: both canvas lists, 10
-	// above the previous top sorting order (210 for the first one), scaled like the map canvas.
-	Canvas NewCanvas()
-	{
-		Canvas c = Instantiate(Game.Instance.wCanvas);
-		c.renderMode = RenderMode.ScreenSpaceCamera;
-		if (Game.Instance.mapCamera.gameObject.activeInHierarchy)
-		{
-			c.worldCamera = Game.Instance.mapCamera;
-		}
-		else if (Game.Instance.mainmenuCamera.gameObject.activeInHierarchy)
-		{
-			c.worldCamera = Game.Instance.mainmenuCamera;
-		}
-		else if (Game.Instance.brewingCamera.gameObject.activeInHierarchy)
-		{
-			c.worldCamera = Game.Instance.brewingCamera;
-		}
-		c.planeDistance = 1;
-		Game.Instance.active_canvas.Add(c);
-		Game.Instance.block_canvas.Add(c);
-		if (Game.Instance.active_canvas.Count > 1)
-		{
-			c.sortingOrder = 10 + Game.Instance.active_canvas[Game.Instance.active_canvas.Count - 2].sortingOrder;
-		}
-		else
-		{
-			c.sortingOrder = 210;
-		}
-		c.GetComponent<CanvasScaler>().uiScaleMode = CanvasScaler.ScaleMode.ScaleWithScreenSize;
-		c.GetComponent<CanvasScaler>().referenceResolution = new Vector2(Game.Instance.mapCanvas.GetComponent<CanvasScaler>().referenceResolution.x, Game.Instance.mapCanvas.GetComponent<CanvasScaler>().referenceResolution.y);
-		c.GetComponent<CanvasScaler>().matchWidthOrHeight = 1;
-		return c;
-	}
 
 	void JobRow(Text t, string label, Employee e, Button start, Button stop)
 	{
