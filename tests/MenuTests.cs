@@ -137,10 +137,12 @@ public class MenuTests
         // a pub opened, malt and hops bought, some hours played, then saved in slot 1
         string output = h.Run(NewGame("Hopfen") + "click boduny_gran\npress newpubButton\ntype nameField Kneipe\npress yesButton\npress closeButton\npress closeButton\npress closeButton\n"
             + "call BreweryScreen.ShowInfoScreenClick 3\npress buybarleyButton\npress buybarleyButton\npress buycheaphopButton\npress closeButton\n"
+            + "call ManagementScreen.ShowInfoScreenClick 2\npress HireButton\npress button1\ncall ManagementScreen.ClosePanel\n"
             + "call Game.SkipHour\ncall Game.SkipHour\ncall Game.SkipHour\nkey Escape\npress saveButton\npress loadButtons1\npress yesButton\ntype nameField first\npress yesButton\nshow");
         Assert.Contains("[loadButtons1] first", output);
         string saved = State(h.Game);
         Assert.Contains("Kneipe", saved);
+        Assert.Equal(2, h.Game.player.employees.Count); // the boss and one hired
         Assert.Contains(" | 2,0,0,0,0 | 1,0,0 | ", saved);
         // play on; loading in the game asks first: "no" leaves the windows and the clock working
         output += h.Run("key Escape\nkey Escape\ncall Game.SkipHour\ncall Game.SkipHour\nkey Escape\npress loadButton\npress loadButtons2\npress loadButtons1\nshow\n"
