@@ -56,9 +56,9 @@ public class Employee : MonoBehaviour
 
     /// <summary>
     /// One game hour. A working employee is paid $ 5 (not the player's boss), adds an hour to
-    /// work_time, gains 1 xp in the job's skill and counts time_last down, finishing the job at 0;
-    /// an hour of advertising raises the pub's popularity. Every skill not trained this hour loses
-    /// 0.1 xp.
+    /// work_time, gains 1 xp in the job's skill and counts time_last down (Game.SkipHour finishes
+    /// the job at 0 once every employee's hour is counted); an hour of advertising raises the
+    /// pub's popularity. Every skill not trained this hour loses 0.1 xp.
     /// </summary>
     public void EndHour()
     {
@@ -90,10 +90,6 @@ public class Employee : MonoBehaviour
             cur_pub.popularity = Mathf.Min(cur_pub.popularity + 1f + 0.01f * xp[2], 100f);
         }
         time_last--;
-        if (time_last <= 0)
-        {
-            FinishJob(cur_job);
-        }
     }
 
     //завершение работы с ее результатом

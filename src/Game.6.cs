@@ -85,15 +85,16 @@ public partial class Game : MonoBehaviour {
 			t.color = new Color(0.3f, 1f, 0.3f, 1f);
 		}
 		StartCoroutine(ICTextCor(t));
+		// уходит, когда погаснет (за 1 с), даже если ClearGame остановит корутину
+		Destroy(t.gameObject, 1f);
 	}
 
 	IEnumerator ICTextCor(Text t) {
-		while (t.color.a > 0f) {
+		while (t != null) {
 			t.transform.localPosition = t.transform.localPosition + Vector3.up * (40f * Time.deltaTime);
 			t.color = new Color(t.color.r, t.color.g, t.color.b, t.color.a - Time.deltaTime);
 			yield return null;
 		}
-		Destroy(t.gameObject);
 	}
 
 	// Новое сообщение; индексы -1 - нет (rival - индекс в enemies)

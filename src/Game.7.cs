@@ -243,6 +243,12 @@ public partial class Game : MonoBehaviour {
 		foreach (Player pl in pls) {
 			foreach (Employee e in pl.employees.ToArray()) e.EndHour();
 		}
+		// работы кончаются, когда час засчитан всем
+		foreach (Player pl in pls) {
+			foreach (Employee e in pl.employees.ToArray()) {
+				if (e.cur_job != null && e.time_last <= 0) e.FinishJob(e.cur_job);
+			}
+		}
 		if (timer._autopause && busy.Exists(e => e.cur_job == null)) timer._pause = true;
 		foreach (Player pl in pls) {
 			foreach (Pub p in pl.pubs.ToArray()) p.EndHour();

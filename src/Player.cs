@@ -1873,7 +1873,11 @@ public class Player : MonoBehaviour
             Destroy(sus.gameObject);
             suslo.Remove(sus);
         }
-        else sus.pints -= num_pints;//иначе просто списываем пинты
+        else//иначе просто списываем пинты
+        {
+            sus.pints -= num_pints;
+            sus.beer.pints = sus.pints;
+        }
     }
 
     //возвращаем число свободных в данный момент работников

@@ -1595,6 +1595,8 @@ public class Pub : MonoBehaviour
         cur_hour_income = 0;
         cur_hour_qual = 0;
         no_portion = 0;
+        mess_change = 0;
+        beer_drink = 0;
         for (int i = 0; i < 12; i++)
         {
             clients_from_rival[i] = 0;

@@ -74,14 +74,15 @@ public class BreweryTests
         var wort = Assert.Single(h.Game.player.suslo);
         Assert.Contains($"qualityText: {wort.beer.quality} %", shown);
         Assert.Equal(0, h.Game.player.RawStock()); // bought for the batch and used
-        o += h.Run("press yesButton\ncall BreweryScreen.ShowInfoScreenClick 1\ncall headtabs2.ShowClick\ntype noteField#1 first batch\nshow\n" + Hours(16) + "press closeButton\ncall Game.NightClick\nwait 3\n" + Hours(10) +
+        o += h.Run("press yesButton\ncall BreweryScreen.ShowInfoScreenClick 1\ncall headtabs2.ShowClick\ntype noteField#1 first batch\nshow\n" + Hours(2) +
+            "call BreweryScreen.ShowInfoScreenClick 1\npress pourButton\npress OneOutButton\npress button1\n" + Hours(14) + "press closeButton\ncall Game.NightClick\nwait 3\n" + Hours(10) +
             "call BreweryScreen.ShowInfoScreenClick 1\ncall ReadyBeerPanelTab.ShowClick\nshow");
         Assert.Contains($"nameText: {wort.beer.beer_name} (сусло)", o);
         Assert.Empty(h.Game.player.suslo);
         var beer = h.Game.player.readybeer.Last();
         Assert.Same(wort.beer, beer);
-        Assert.Equal((40, "first batch"), (beer.pints, beer.beer_note)); // the note typed on the wort stays on the beer
-        Assert.Contains("dopText: 740", o.Split("> show").Last());
+        Assert.Equal((20, "first batch"), (beer.pints, beer.beer_note)); // the poured 20 pints are gone; the note typed on the wort stays on the beer
+        Assert.Contains("dopText: 720", o.Split("> show").Last());
         Assert.InRange(beer.beer_alcohol, beer.sort.sort_alcohol[0], beer.sort.sort_alcohol[1]);
         AssertClean(o);
     }

@@ -110,6 +110,9 @@ public class MenuTests
         Assert.DoesNotContain("WindowCanvas", output);
         Assert.All(h.Game.enemies, e => Assert.True(e == null)); // the rivals are gone
         AssertClean(output);
+        // a money pop-up still fading at the exit is gone from the next game's HUD
+        output = h.Run(NewGame("Hopfen") + "call BreweryScreen.ShowInfoScreenClick 3\npress buybarleyButton\ncall BreweryScreen.ClosePanel\nkey Escape\npress exitButton\npress button1\nwait 1.1\n" + NewGame("Hopfen") + "show all");
+        Assert.DoesNotContain("- $ 1.5", Last(output));
         // Exit on the main menu: no stays, yes quits
         output = h.Run("call MainMenuScreen.ExitGameClick\nshow\npress button2\nshow");
         Assert.Contains("txt: Выйти из игры?", output);

@@ -73,7 +73,11 @@ public class StaffTests
         Assert.Contains("workText: Бармен  8 ч", Last(o));
         Assert.Contains("workText: Охранник  8 ч", Last(o));
         Assert.True(pub._open);
-        o += h.Run(Hours(8) + Night + Staff + Job(1, "cpubButton") + Staff + "show");
+        var guard = pl.employees.Find(e => e.cur_job != null && e.cur_job.numer == 6);
+        float guarded = guard.xp[3];
+        o += h.Run(Hours(8));
+        Assert.Equal(guarded + 8f, guard.xp[3], 3); // the last hour counts too, though the bartender's end closes the pub
+        o += h.Run(Night + Staff + Job(1, "cpubButton") + Staff + "show");
         Assert.False(pub._open);
         Assert.Contains("workText: Уборка  2 ч", Last(o));
         o += h.Run(Hours(2) + "call ManagementScreen.ClosePanel\ncall BreweryScreen.ShowInfoScreenClick 4\ncall headtabs2.ShowClick\npress cargoButton#1\n" +

@@ -89,6 +89,8 @@ public class TimeTests
         Assert.Contains("coststaxesText: " + Math.Round(p.cur_day_cost_taxes, 2), output);
         Assert.Contains("costsstaffText: " + Math.Round(p.cur_day_cost_cars, 2), output); // the car's running costs
         Assert.Contains("itogText: " + Math.Round(balance, 2), output);
+        output += h.Run("call ManagementScreen.ClosePanel\ncall Game.NightClick\nwait 2.2");
+        Assert.Equal((0, 0f), (p.pubs[0].beer_drink, p.pubs[0].mess_change)); // the day's results start again from 0 each morning
         AssertClean(output);
     }
 
