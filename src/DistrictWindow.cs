@@ -533,17 +533,12 @@ public class DistrictWindow : MonoBehaviour
 			closeButton.interactable = true;
 		}
 
-		// This tutorial check runs after the task check above, so its result is what stays on
-		// screen. With _info[37] false the button is hidden; otherwise it is shown regardless of
-		// rivals.
+		// This tutorial check runs after the task check above. With _info[37] false the button is
+		// hidden; otherwise the task check's result stays.
 		if (Game.Instance.tutorialSystem._info[37] == false)
         {
 			newpubButton.gameObject.SetActive(false);
         }
-        else
-        {
-			newpubButton.gameObject.SetActive(true);
-		}
 
 		// When tutorial step 34 is done but 35 is not, opening this window advances the tutorial
 		// to infotip 35.

@@ -184,8 +184,6 @@ public class Employee : MonoBehaviour
         }
         else if (cur_job.numer == Game.Instance.jobs[9].numer)
         {
-            // An interrupted action is refunded, as when the pub closes.
-            chief.pl.ReturnAACost(cur_aa);
             StopAAction(cur_pub, cur_aa.num);
         }
         else if (cur_job.numer == Game.Instance.jobs[10].numer)

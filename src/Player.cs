@@ -1430,6 +1430,8 @@ public class Player : MonoBehaviour
         else
         {
             p.district.playerPub = null;
+            foreach (Message m in Game.Instance.active_messages.FindAll(x => x.event_district == p.district)) Destroy(m.gameObject);//сообщения о пабе уходят с ним
+            Game.Instance.active_messages.RemoveAll(x => x.event_district == p.district);
         }
         // The reward always goes to Game.Instance.player, whatever company this Player is. Marking
         // the owner _dead takes the rival out of the ratings.
@@ -2904,6 +2906,8 @@ public class Player : MonoBehaviour
             }
         }
         p.district.playerPub = null;
+        foreach (Message m in Game.Instance.active_messages.FindAll(x => x.event_district == p.district)) Destroy(m.gameObject);//сообщения о пабе уходят с ним
+        Game.Instance.active_messages.RemoveAll(x => x.event_district == p.district);
         p.district.waypoints.Remove(p.waypoint);//удаляем точку с карты дистрикта
         Destroy(p.waypoint.gameObject);
         pubs.Remove(p);//удаляем в массиве                    

@@ -1266,6 +1266,8 @@ public partial class SaveLoadSystem : MonoBehaviour {
                     } else {
                         Pub pub = Instantiate(Game.Instance.pubPrefab, GameObject.Find("Pubs").transform).GetComponent<Pub>();
                         pub.chief = Game.Instance.companies[x + 1];
+                        // a rival's pub bears its company's name, as in a new game
+                        pub.pub_name = pub.chief.company_name;
                         reader.ReadToFollowing("_Enemy_Pubs_Catch_" + x.ToString());
                         if (reader.ReadString() == "0") {
                             pub._proverka_catch = false;

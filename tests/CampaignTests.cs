@@ -71,6 +71,11 @@ public class CampaignTests
         Assert.False(pub._active_proverka);
         Assert.Contains("nameText: Проверка", Last(o));
         Assert.Contains("messageText: В ваш паб \"Bar1\" / пришла проверка из надзорных органов", Last(o));
+        // the pub closed for good takes its messages along
+        o += h.Run("press closeButton\nclick boduny_gran\npress pubButton\npress DeletePubButton\npress button1\ncall Game.ShowMessagesClick\nshow");
+        Assert.Empty(g.player.pubs);
+        Assert.DoesNotContain("Bar1", Last(o));
+        Assert.Contains($"messagesNum: {g.active_messages.Count}", Last(o));
         o += h.Run("press eraseButton\nshow");
         Assert.Contains("messageText: Нет сообщений", Last(o));
         Assert.Contains("messagesNum: 0", Last(o));

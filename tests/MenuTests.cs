@@ -129,7 +129,7 @@ public class MenuTests
             string.Join(",", p.employees.Select(e => e.emp_name + ":" + string.Join("/", e.xp))),
             string.Join(",", p.readybeer.Select(b => $"{b.beer_name}:{b.pints}:{b.quality}:{b.current_srok}")),
             string.Join(",", p.malt.Select(m => m.num)), string.Join(",", p.hop.Select(m => m.num)),
-            string.Join(",", p.recipes.Select(r => $"{r.sort.sort_name}:{r.quality}")), p.boilers.Count);
+            string.Join(",", p.recipes.Select(r => $"{r.sort.sort_name}:{r.quality}")), p.boilers.Count, string.Join(",", g.enemies.Select(e => e.pubs[0].pub_name)));
     }
 
     [Fact]

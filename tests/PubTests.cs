@@ -85,6 +85,7 @@ public class PubTests
         Assert.Contains("Район  " + district.district_name, o);
         Assert.Contains(rival.company.company_name, Last(o));
         Assert.DoesNotContain("noenemypubText", Last(o));
+        Assert.DoesNotContain("[newpubButton]", Last(o)); // no pub beside a rival before task 5
         AssertClean(o);
     }
 

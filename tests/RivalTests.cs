@@ -140,6 +140,12 @@ public class RivalTests
         Assert.Contains("txt: Агент Босс не выполнил задание и был замечен / (Спровоцировать дебош)", o);
         Assert.Equal(1, p.spy_detected);
         Assert.False(p._brawl);
+        o += h.Run("press button1\npress StealButton\npress button1\n");
+        float money = g.player.money;
+        o += h.Run("press closeButton\npress StopAgentButton\npress button1\n");
+        Assert.Null(p.thief);
+        Assert.Equal(money, g.player.money); // stopped by the player from the rivals list: no refund, as the pub window's Stop buttons
+        AssertClean(o);
     }
 
     [Fact]
