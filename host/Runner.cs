@@ -1,4 +1,4 @@
-// Unity's part at run time: the frame loop and the player's input, one command a line (see /work/notes/host.md).
+// Unity's part at run time: the frame loop and the player's input, one command a line (see README.md).
 using System.Globalization;
 using System.Reflection;
 using System.Text.RegularExpressions;

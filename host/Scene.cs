@@ -20,6 +20,27 @@ public static class Scene
         ["KettleTab.sellButton"] = "SellBoilerButton", ["EnemyLine.stopjobButton"] = "StopAgentButton",
         ["PubWindow.stopcleanButton"] = "StopCleanPubButton", ["PubWindow.upgradeButtons"] = "UpgradePubButton", ["CarMiniLine.content"] = "CContent",
     };
+    // What a row or window shows and hides with a panel sits in that panel, as in its prefab ("Owner.panel": its fields),
+    // and a row's caption that the code reads through backImage sits in backImage.
+    static readonly Dictionary<string, string> Panels = new()
+    {
+        ["EnemyLine.pubPanel"] = "headpubText populText rentText messText beerText",
+        ["EnemyLine.agentPanel"] = "headagentText noagentText yesagentPanel",
+        ["EnemyLine.yesagentPanel"] = "nameagentText workImage workText stopjobButton",
+        ["EmployeeLine.empPanel"] = "nameText notePanel freeText jobButton workPanel stopjobButton fireButton",
+        ["EmployeeLine.workPanel"] = "workImage workText",
+        ["CarLine.carPanel"] = "numText statusText sellcarButton cargoText stoptransButton starttransButton cargoButton",
+        ["KettleTab.boilerPanel"] = "kettleImage nameText sizeText priceText impImage impText cleanButton freeText workPanel sellButton",
+        ["KettleTab.workPanel"] = "workImage workText stopjobButton",
+        ["KettleTab.backImage"] = "specText",
+        ["PubMiniLine.backImage"] = "specText",
+        ["PubMiniLine.pPanel"] = "headpubText populText rentText messText beerText",
+        ["AutoWorkWindow.cupPanel"] = "pintsText headpintsText allinButton oneinButton alloutButton oneoutButton",
+        ["AutoWorkWindow.jobPanel"] = "choisejobButton choisejobText",
+        ["AutoWorkWindow.beerPanel"] = "choisebeerButton choisebeerText",
+        ["AutoWorkWindow.cargoPanel"] = "caContent cargoheadText plusButton minusButton",
+        ["ReadyBeerWindow.brandPanel"] = "brandText",
+    };
     // Prefab fields whose component is not the class named like the field.
     static readonly Dictionary<string, Type> PrefabTypes = new()
     {
@@ -189,7 +210,7 @@ public static class Scene
     static bool IsGame(Type t) => t.Assembly == typeof(Game).Assembly;
 
     /// <summary>The Inspector's part: every null engine-typed field (public or [SerializeField]) of a game script, and each empty slot of
-    /// such an array, gets a blank object named after the field (array slots: name + 1-based index), made under `under` (default: the script's object).</summary>
+    /// such an array, gets a blank object named after the field (array slots: name + 1-based index), made in its panel (Panels) or under `under` (default: the script's object).</summary>
     public static void Fill(Component c, Transform under = null)
     {
         if (!IsGame(c.GetType()) || !filled.Add(c)) return;
@@ -201,20 +222,7 @@ public static class Scene
                 if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || Skip.Contains(f.Name) || et == typeof(Camera) || et == typeof(EventSystem)
                     || f.Name == "headtabs" && c.GetComponentInParent<InfoScreen>() == null // only the two screens' lists have head tabs
                     || !(et == typeof(GameObject) || Widgets.Contains(et) || typeof(Object).IsAssignableFrom(et) && !IsGame(et))) continue;
-                string name = ObjName(t, f.Name);
-                if (f.FieldType.IsArray)
-                {
-                    var a = (Array)f.GetValue(c);
-                    for (int i = 0; a != null && i < a.Length; i++)
-                        if (a.GetValue(i) is null) a.SetValue(Blank(et, name + (i + 1), f.Name, under ?? c.transform, t), i);
-                }
-                else if (f.GetValue(c) is null)
-                {   // a Text that is a Button's label or an InputField's textComponent goes on it
-                    var host = et == typeof(Text) ? t.GetFields().FirstOrDefault(g => Partner(g.Name) == f.Name)?.GetValue(c) as Selectable : null;
-                    var v = Blank(et, name, f.Name, host?.transform ?? under ?? c.transform, t);
-                    f.SetValue(c, v);
-                    if (host is InputField input) input.textComponent = (Text)v;
-                }
+                Blank(c, f, under);
             }
             foreach (var n in new[] { "", "1", "2", "3", "4" }) // a list's content sits in its scroll view
                 if (t.GetField("scrollView" + n)?.GetValue(c) is ScrollRect sv && t.GetField("content" + n)?.GetValue(c) is RectTransform ct)
@@ -222,6 +230,32 @@ public static class Scene
                     ct.SetParent(sv.transform, false);
                     sv.content = ct;
                 }
+        }
+    }
+
+    static void Blank(Component c, FieldInfo f, Transform under)
+    {
+        var (t, et) = (f.DeclaringType, f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType);
+        string name = ObjName(t, f.Name);
+        var panel = Panels.FirstOrDefault(p => p.Key.StartsWith(t.Name + ".") && p.Value.Split(' ').Contains(f.Name)).Key;
+        if (panel != null) // its panel first
+        {
+            var pf = c.GetType().GetField(panel[(t.Name.Length + 1)..]);
+            if (pf.GetValue(c) is null) Blank(c, pf, under);
+            under = pf.GetValue(c) is GameObject g ? g.transform : ((Component)pf.GetValue(c)).transform;
+        }
+        if (f.FieldType.IsArray)
+        {
+            var a = (Array)f.GetValue(c);
+            for (int i = 0; a != null && i < a.Length; i++)
+                if (a.GetValue(i) is null) a.SetValue(Blank(et, name + (i + 1), f.Name, under ?? c.transform, t), i);
+        }
+        else if (f.GetValue(c) is null)
+        {   // a Text that is a Button's label or an InputField's textComponent goes on it
+            var host = et == typeof(Text) ? t.GetFields().FirstOrDefault(g => Partner(g.Name) == f.Name)?.GetValue(c) as Selectable : null;
+            var v = Blank(et, name, f.Name, host?.transform ?? under ?? c.transform, t);
+            f.SetValue(c, v);
+            if (host is InputField input) input.textComponent = (Text)v;
         }
     }
 

@@ -35,6 +35,7 @@ public class RivalTests
         o = h.Run("call ManagementScreen.ShowInfoScreenClick 4\nshow\npress razvedkaButton#1\nshow");
         AssertClean(o);
         foreach (var e in g.enemies) Assert.Contains("companynameText: " + e.company.company_name, o);
+        Assert.DoesNotContain("[StopAgentButton]", o); // no agent sent: each line's agent panel is hidden
         Assert.Contains("populText: Популярность ?", o);
         var p = g.enemies[0].pubs[0];
         Assert.Contains("headText: Паб конкурента", o);

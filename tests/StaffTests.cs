@@ -122,13 +122,19 @@ public class StaffTests
         var e = pl.employees[1];
         Assert.Equal(new[] { 1, -1, 0, 0, 40 }, e.autoworks[1]);
         Assert.Equal(8, e.autoworks[3][0]);
+        // the boss cleans "all pubs" at 21:00 and "all kettles" at 22:00 (the first rows of the choice lists)
+        o += h.Run("unhover\npress hourButtons14#1\npress cpubButton\npress choisejobButton\nhover backImage#1\nkey Mouse0\nwait 0.04\npress yesButton\n" +
+            "press hourButtons15#1\npress cboilerButton\npress choisejobButton\nhover backImage#1\nkey Mouse0\nwait 0.04\npress yesButton\n");
+        Assert.Equal((4, 1000, 3, 1000), (pl.employees[0].autoworks[13][0], pl.employees[0].autoworks[13][1], pl.employees[0].autoworks[14][0], pl.employees[0].autoworks[14][3]));
         int stock = pl.ReadyBeerStock();
-        o += h.Run("unhover\npress closeButton\n" + Hours(1) + Staff + "show");
+        o += h.Run("press closeButton\n" + Hours(1) + Staff + "show");
         Assert.Contains("workText: Варка пива  2 ч", Last(o));
         o += h.Run(Hours(2) + Staff + "show");
         Assert.Contains("workText: Перевозка пива  2 ч", Last(o));
         Assert.Equal(stock - 20, pl.ReadyBeerStock());
-        o += h.Run(Hours(13) + Night + Hours(1));
+        o += h.Run(Hours(11));
+        Assert.Equal(3, pl.employees[0].cur_job.numer); // the boss cleans the kettle brewed in
+        o += h.Run(Hours(2) + Night + Hours(1));
         Assert.Equal(1, e.cur_job.numer); // the next day again
         o += h.Run(Hours(2));
         Assert.Equal(8, e.cur_job.numer);
