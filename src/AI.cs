@@ -70,7 +70,7 @@ public class AI : MonoBehaviour
                // already in the pipeline is not brewed twice.
                if(pints_sorts[i]*(Game.Instance.sorts[i].prepare_srok/24) > PintsInStock(Game.Instance.sorts[i]) + SusloInStock(Game.Instance.sorts[i]) + PintsInPub(Game.Instance.sorts[i]) + PintsInCar(Game.Instance.sorts[i]))
                {
-                  pints_for_brew[i]+=pints_sorts[i]*(Game.Instance.sorts[i].prepare_srok/24)-PintsInStock(Game.Instance.sorts[i])-SusloInStock(Game.Instance.sorts[i])-PintsInPub(Game.Instance.sorts[i])-PintsInCar(Game.Instance.sorts[i]);
+                  pints_for_brew[i]=pints_sorts[i]*(Game.Instance.sorts[i].prepare_srok/24)-PintsInStock(Game.Instance.sorts[i])-SusloInStock(Game.Instance.sorts[i])-PintsInPub(Game.Instance.sorts[i])-PintsInCar(Game.Instance.sorts[i]);
                }
             }
          }

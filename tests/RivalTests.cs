@@ -25,6 +25,12 @@ public class RivalTests
     public void RivalsBrewSellAndShowInManagement()
     {
         var h = Start(out var g);
+        foreach (var e in g.enemies) // the day's plan: each sort's need is planned once, however many of the district's groups want it
+        {
+            var ai = e.GetComponent<AI>();
+            ai.ChangeAISortLists();
+            Assert.All(Enumerable.Range(1, g.sorts.Length - 1), i => Assert.True(ai.pints_for_brew[i] <= ai.pints_sorts[i] * (g.sorts[i].prepare_srok / 24)));
+        }
         string o = h.Run(Hours(15)); // 23:00
         AssertClean(o);
         foreach (var e in g.enemies)
