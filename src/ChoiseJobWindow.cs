@@ -578,7 +578,7 @@ public class ChoiseJobWindow : MonoBehaviour
         {
             foreach(Player en in Game.Instance.enemies)
             {
-                if(!en._dead || en.pubs.Count > 0)
+                if(!en._dead && en.pubs.Count > 0)
                 {
                     if(en.pubs[0]._open && en.pubs[0].ActiveAgent() == null)
                     {
