@@ -162,9 +162,9 @@ public class AutoWorkWindow : MonoBehaviour
             pintsText.text = pints.ToString();
         }
         else if ((button).name == "OneInButton"){
-            // The limit is tested on the value before adding 40. When max is 0 (no kettles), the
-            // in-buttons never raise the count.
-            if (pints < max){
+            // Each press adds a full 40 only while the result stays within max. When max is 0 (no
+            // kettles), the in-buttons never raise the count.
+            if (pints + 40 <= max){
                 pints = pints + 40;
                 pintsText.text = pints.ToString();
             }

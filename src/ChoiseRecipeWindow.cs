@@ -157,9 +157,8 @@ public class ChoiseRecipeWindow : MonoBehaviour {
             pintsText.text = p.ToString();
         }
         else if (button.name == "OneInButton") {
-            // Each press adds a full 40 once the count is under max, so the result can pass max
-            // when max is not a multiple of 40.
-            if (p < max) { p = p + 40; pintsText.text = p.ToString(); }
+            // Each press adds a full 40 only while the result stays within max.
+            if (p + 40 <= max) { p = p + 40; pintsText.text = p.ToString(); }
             else pintsText.text = p.ToString();
         }
         else if (button.name == "AllInButton") {
