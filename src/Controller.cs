@@ -126,10 +126,10 @@ public class Controller : MonoBehaviour
                 // is dragged.
                 gameObject.transform.Rotate(Vector3.back * 25 * Time.deltaTime);                
                 yield return new WaitForEndOfFrame();
-                // The loop exits only when the angle exactly equals the stop value. With a
-                // time-based step it can pass that angle, and the coroutine then keeps running
-                // until a drag or release replaces it.
-                if (gameObject.transform.rotation.eulerAngles.z == 310 || gameObject.transform.rotation.eulerAngles.z == -50) break;
+                // The loop exits once the angle reaches or passes the stop value, and the dial is
+                // then set to exactly that value.
+                float z = gameObject.transform.rotation.eulerAngles.z;
+                if (z <= 310 && z > 180) { SetDialZ(310); break; }
             }
         }
         //влево
@@ -139,7 +139,8 @@ public class Controller : MonoBehaviour
             {
                 gameObject.transform.Rotate(Vector3.forward * 25 * Time.deltaTime);
                 yield return new WaitForEndOfFrame();
-                if (gameObject.transform.rotation.eulerAngles.z == 0 || gameObject.transform.rotation.eulerAngles.z == 360 || gameObject.transform.rotation.eulerAngles.z == -360) break;
+                float z = gameObject.transform.rotation.eulerAngles.z;
+                if (z < 180) { SetDialZ(0); break; }
             }
         }
     }
@@ -156,7 +157,8 @@ public class Controller : MonoBehaviour
             {
                 gameObject.transform.Rotate(Vector3.back * 25 * Time.deltaTime);
                 yield return new WaitForEndOfFrame();
-                if (gameObject.transform.rotation.eulerAngles.z == 0 || gameObject.transform.rotation.eulerAngles.z == 360 || gameObject.transform.rotation.eulerAngles.z == -360) break;
+                float z = gameObject.transform.rotation.eulerAngles.z;
+                if (z > 180) { SetDialZ(0); break; }
             }
         }
         //влево
@@ -166,8 +168,15 @@ public class Controller : MonoBehaviour
             {
                 gameObject.transform.Rotate(Vector3.forward * 25 * Time.deltaTime);
                 yield return new WaitForEndOfFrame();
-                if (gameObject.transform.rotation.eulerAngles.z == 50 || gameObject.transform.rotation.eulerAngles.z == -310) break;
+                float z = gameObject.transform.rotation.eulerAngles.z;
+                if (z >= 50 && z < 180) { SetDialZ(50); break; }
             }
         }
+    }
+
+    private void SetDialZ(float z)
+    {
+        Vector3 e = gameObject.transform.rotation.eulerAngles;
+        gameObject.transform.rotation = Quaternion.Euler(e.x, e.y, z);
     }
 }

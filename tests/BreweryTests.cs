@@ -73,6 +73,7 @@ public class BreweryTests
         Assert.Contains("alcoText: Крепость", shown);
         var wort = Assert.Single(h.Game.player.suslo);
         Assert.Contains($"qualityText: {wort.beer.quality} %", shown);
+        Assert.Equal(0f, h.Game.brewing_screen.alcoController1.contr.transform.rotation.eulerAngles.z); // the dial let go turns back to rest and stops
         Assert.Equal(0, h.Game.player.RawStock()); // bought for the batch and used
         o += h.Run("press yesButton\ncall BreweryScreen.ShowInfoScreenClick 1\ncall headtabs2.ShowClick\ntype noteField#1 first batch\nshow\n" + Hours(2) +
             "call BreweryScreen.ShowInfoScreenClick 1\npress pourButton\npress OneOutButton\npress button1\n" + Hours(14) + "press closeButton\ncall Game.NightClick\nwait 3\n" + Hours(10) +
