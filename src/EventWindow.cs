@@ -49,8 +49,7 @@ public class EventWindow : MonoBehaviour
 			// unlisted canvas, which matches only when the list is empty.
 			if (Game.Instance.active_canvas.IndexOf(GetComponentInParent<Canvas>()) == Game.Instance.active_canvas.Count - 1)
 			{
-				Game.Instance.SpecialClickAudio();
-				CloseWindow(gameObject, GetComponentInParent<Canvas>());
+				closeButton.onClick.Invoke();
 			}
 			
 		}
