@@ -131,6 +131,10 @@ public class KettleTab : InfoTab
                 // Purchase view: buy is hidden here too, so this method never shows the buy button
                 // in any branch.
                 boilerPanel.gameObject.SetActive(true);
+                impImage.gameObject.SetActive(false);
+                impText.gameObject.SetActive(false);
+                cleanButton.gameObject.SetActive(false);
+                sellButton.gameObject.SetActive(false);
                 buyButton.gameObject.SetActive(false);
                 workPanel.gameObject.SetActive(false);
             }
