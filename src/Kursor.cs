@@ -48,11 +48,12 @@ public class Kursor : MonoBehaviour
             ind++;
             if (ind > 15)
                 ind = 0;
-            // The loop stops once _defaultKursor is set again; corAC is never cleared here, so
-            // AnimateCursor starts no new animation after the first run ends.
+            // The loop stops once _defaultKursor is set again; corAC is cleared afterwards, so
+            // AnimateCursor can start a new animation after the first run ends.
             if (Game.Instance._defaultKursor)
                 break;
         }
+        corAC = null;
     }
 }
 
