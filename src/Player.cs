@@ -1004,7 +1004,7 @@ public class Player : MonoBehaviour
                     {
                         e.autoworks[i][3]--;
                     }
-                    if (e.autoworks[i][0] == 3 && e.autoworks[i][3] != 1000 && e.autoworks[i][3] == boilers.IndexOf(tab.kettle))//обнуляем ненужные автозадания
+                    else if (e.autoworks[i][0] == 3 && e.autoworks[i][3] != 1000 && e.autoworks[i][3] == boilers.IndexOf(tab.kettle))//обнуляем ненужные автозадания
                     {
                         for (int j = 0; j < 5; j++)
                         {
@@ -1348,7 +1348,7 @@ public class Player : MonoBehaviour
                     {
                         e.autoworks[i][1]--;
                     }
-                    if (e.autoworks[i][1] != -1 && e.autoworks[i][1] != 1000 && e.autoworks[i][1] == pubs.IndexOf(p))//аннулируем задания паба
+                    else if (e.autoworks[i][1] != -1 && e.autoworks[i][1] != 1000 && e.autoworks[i][1] == pubs.IndexOf(p))//аннулируем задания паба
                     {
                         for (int j = 0; j < 5; j++)
                         {
@@ -2851,7 +2851,7 @@ public class Player : MonoBehaviour
                     {
                         e.autoworks[i][1]--;
                     }
-                    if (e.autoworks[i][1] != -1 && e.autoworks[i][1] != 1000 && e.autoworks[i][1] == pubs.IndexOf(p))//аннулируем задания паба
+                    else if (e.autoworks[i][1] != -1 && e.autoworks[i][1] != 1000 && e.autoworks[i][1] == pubs.IndexOf(p))//аннулируем задания паба
                     {
                         for (int j = 0; j < 5; j++)
                         {

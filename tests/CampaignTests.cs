@@ -227,6 +227,19 @@ public class CampaignTests
         AssertClean(o);
     }
 
+    [Fact] // a ruined pub takes its own routines along, a later pub's stay with it
+    public void RuinedPubLeavesTheRoutinesOfTheNextPub()
+    {
+        var h = Start(out var o);
+        o += ToTask(h, 4) + h.Run("call Game.ShowScheduleClick\npress hourButtons14#1\npress cpubButton\npress choisejobButton\nhover backImage#3\nkey Mouse0\nwait 0.04\npress yesButton\npress closeButton\n");
+        var boss = h.Game.player.employees[0];
+        Assert.Equal(new[] { 4, 1, -1, -1, -1 }, boss.autoworks[13]); // the boss cleans Bar2 at 21:00
+        o += RuinAtMidnight(h, new[] { h.Game.player.pubs[0] });
+        Assert.Equal("Bar2", Assert.Single(h.Game.player.pubs).pub_name);
+        Assert.Equal(new[] { 4, 0, -1, -1, -1 }, boss.autoworks[13]);
+        AssertClean(o);
+    }
+
     [Fact] // J21: the company value task completes at the $ 175000 its text and progress show
     public void CompanyValueTaskCompletesAtTheShownValue()
     {

@@ -93,6 +93,18 @@ public class StaffTests
         AssertClean(o);
     }
 
+    [Fact] // a routine for a kettle goes on with it when an earlier kettle is sold
+    public void RoutineStaysWithItsKettleWhenAnEarlierOneIsSold()
+    {
+        var h = Start(out var o);
+        o += h.Run("call Game.ShowScheduleClick\npress hourButtons15#1\npress cboilerButton\npress choisejobButton\nhover backImage#3\nkey Mouse0\nwait 0.04\npress yesButton\npress closeButton\n" +
+            "call BreweryScreen.ShowInfoScreenClick 4\ncall BoilersPanelTab.ShowClick\npress SellBoilerButton#1\npress button1\n");
+        var boss = h.Game.player.employees[0];
+        Assert.Single(h.Game.player.boilers);
+        Assert.Equal(new[] { 3, -1, -1, 0, -1 }, boss.autoworks[14]); // the boss still cleans the second kettle, now the first
+        AssertClean(o);
+    }
+
     [Fact] // J12: a free point upgrades a brewery skill
     public void BrewerySkillIsUpgradedWithAFreePoint()
     {
