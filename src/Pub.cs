@@ -1476,14 +1476,14 @@ public class Pub : MonoBehaviour
                 {
                     if (dislike_time == 0)
                     {
-                        // Same formula with the gap negative; subtracting it keeps the sign so low
+                        // Same formula with the gap negative; adding it keeps the sign so low
                         // quality lowers popularity, and doubled weight applies during
                         // dislike_time.
-                        _popsh = popularity - 15.000001f * (cur_day_qual / cur_day_beer - popularity) / popularity - 100f * no_portion / cur_day_clients - 50f * (PotentialDayClients() - cur_day_clients) / PotentialDayClients();
+                        _popsh = popularity + 15.000001f * (cur_day_qual / cur_day_beer - popularity) / popularity - 100f * no_portion / cur_day_clients - 50f * (PotentialDayClients() - cur_day_clients) / PotentialDayClients();
                     }
                     else
                     {
-                        _popsh = popularity - 30.000002f * (cur_day_qual / cur_day_beer - popularity) / popularity - 100f * no_portion / cur_day_clients - 50f * (PotentialDayClients() - cur_day_clients) / PotentialDayClients();
+                        _popsh = popularity + 30.000002f * (cur_day_qual / cur_day_beer - popularity) / popularity - 100f * no_portion / cur_day_clients - 50f * (PotentialDayClients() - cur_day_clients) / PotentialDayClients();
                     }
                 }
             }

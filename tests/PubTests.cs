@@ -89,6 +89,19 @@ public class PubTests
         AssertClean(o);
     }
 
+    [Fact] // the day's end: beer served worse than the pub's popularity lowers it
+    public void PopularityFallsWhenTheBeerServedIsWorseThanThePub()
+    {
+        var h = Start(out var o);
+        o += h.Run(OpenPub + Hours(15)); // 23:00, the pub closed
+        var p = h.Game.player.pubs[0];
+        (p.new_counter, p.popularity, p.no_portion) = (0, 80, 0);
+        (p.cur_day_beer, p.cur_day_qual, p.cur_day_clients) = (10, 400, p.PotentialDayClients()); // 40% on average, every client that could come came
+        o += h.Run("call Game.SkipHour");
+        Assert.InRange(p.popularity, 60f, 79f);
+        AssertClean(o);
+    }
+
     [Fact] // the refusals on these paths
     public void RefusedWithoutMoneyCargoOrAtTheWrongHour()
     {
