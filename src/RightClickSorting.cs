@@ -939,11 +939,13 @@ public class RightClickSorting : MonoBehaviour
       if ((UnityEngine.Object) infoTab.GetComponent<EmployeeMicroTab>() != (UnityEngine.Object) null || (UnityEngine.Object) infoTab.GetComponent<EmployeeLine>() != (UnityEngine.Object) null && !infoTab.GetComponent<EmployeeLine>().hireButton.gameObject.activeInHierarchy)
         infoTabList.Add(infoTab);
     }
-    // With zero or one hired employee there is nothing to order, so newtabs1 stays empty.
-    // FormingNewPanel still copies that empty list into curlist1, so alltabs1 is then rebuilt from
-    // an empty list.
+    // With zero or one hired employee there is nothing to order, so the tabs are passed to
+    // newtabs1 in their current order and FormingNewPanel rebuilds alltabs1 from them.
     if (infoTabList.Count <= 1)
+    {
+      this.newtabs1.AddRange(list);
       return;
+    }
     InfoTab[] infoTabArray = new InfoTab[infoTabList.Count];
     for (int index = 0; index < infoTabList.Count; ++index)
       infoTabArray[index] = infoTabList[index];

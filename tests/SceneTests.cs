@@ -122,6 +122,10 @@ public class SceneTests
         Run(h, "press SrokSortButton");
         beers = Stock();
         Assert.Equal(beers.Select(b => b.current_srok).OrderBy(s => s), beers.Select(b => b.current_srok)); // soonest spoiled first
+        // the staff list with the boss alone keeps its rows when sorted, and shows them once when opened again
+        string staff = Run(h, "call BreweryScreen.ClosePanel\ncall ManagementScreen.ShowInfoScreenClick 2\npress BrewSortButton\ncall ManagementScreen.ShowInfoScreenClick 2\nshow");
+        Assert.Equal(1, Last(staff).Split("nameText: Босс").Length - 1);
+        Assert.Contains("[HireButton]", Last(staff));
     }
 
     [Fact]
