@@ -18,11 +18,6 @@ public partial class SaveLoadSystem: MonoBehaviour {
 			// num must be between 1 and savename.Length, or the indexing throws and control goes
 			// straight to the catch below.
 			string fileName = savename [num - 1];
-			// Any earlier file for this slot is removed here, before the new document is built. If
-			// an exception happens later in this method, the slot ends up with no file at all.
-			if (File.Exists (Application.dataPath + "/" + fileName + ".xml")) {
-				File.Delete (Application.dataPath + "/" + fileName + ".xml");
-			}
 			XmlDocument xmlDoc = new XmlDocument ();
 			XmlNode n1 = xmlDoc.CreateElement ("SaveData");
 			xmlDoc.AppendChild (n1);
@@ -1396,7 +1391,7 @@ public partial class SaveLoadSystem: MonoBehaviour {
 						n2.InnerText = Game.Instance.player.pubs [i].beers_cur_month [j].ToString ();
 						n1.AppendChild (n2);
 						n2 = xmlDoc.CreateElement ("Player_Pubs_" + i.ToString () + "_Drink_OldMonth_" + j.ToString ());
-						n2.InnerText = Game.Instance.player.pubs [i].beers_cur_month [j].ToString ();
+						n2.InnerText = Game.Instance.player.pubs [i].beers_old_month [j].ToString ();
 						n1.AppendChild (n2);
 						n2 = xmlDoc.CreateElement ("Player_Pubs_" + i.ToString () + "_Drink_AllTime_" + j.ToString ());
 						n2.InnerText = Game.Instance.player.pubs [i].beers_all_time [j].ToString ();
@@ -3454,6 +3449,10 @@ public partial class SaveLoadSystem: MonoBehaviour {
 			}
 			// The file is written only after the whole document has been built in memory. Settings
 			// are saved afterwards, and only if this save succeeded.
+			// Any earlier file for this slot is removed only once the new document is fully built.
+			if (File.Exists (Application.dataPath + "/" + fileName + ".xml")) {
+				File.Delete (Application.dataPath + "/" + fileName + ".xml");
+			}
 			xmlDoc.Save (Application.dataPath + "/" + fileName + ".xml");
 			SaveSettings ();
 		} catch (Exception e) {

@@ -125,7 +125,7 @@ public class MenuTests
     {
         var p = g.player;
         return string.Join(" | ", p.money, g._easy, g.cur_day, g.cur_week, g.cur_month, g.cur_time,
-            string.Join(",", p.pubs.Select(x => x.pub_name + "@" + x.district.district_name + ":" + x.popularity)),
+            string.Join(",", p.pubs.Select(x => x.pub_name + "@" + x.district.district_name + ":" + x.popularity + ":" + x.beers_cur_month.Sum() + "/" + x.beers_old_month.Sum())),
             string.Join(",", p.employees.Select(e => e.emp_name + ":" + string.Join("/", e.xp))),
             string.Join(",", p.readybeer.Select(b => $"{b.beer_name}:{b.pints}:{b.quality}:{b.current_srok}")),
             string.Join(",", p.malt.Select(m => m.num)), string.Join(",", p.hop.Select(m => m.num)),
@@ -141,7 +141,9 @@ public class MenuTests
         string output = h.Run(NewGame("Hopfen") + "click boduny_gran\npress newpubButton\ntype nameField Kneipe\npress yesButton\npress closeButton\npress closeButton\npress closeButton\n"
             + "call BreweryScreen.ShowInfoScreenClick 3\npress buybarleyButton\npress buybarleyButton\npress buycheaphopButton\npress closeButton\n"
             + "call ManagementScreen.ShowInfoScreenClick 2\npress HireButton\npress button1\ncall ManagementScreen.ClosePanel\n"
-            + "call Game.SkipHour\ncall Game.SkipHour\ncall Game.SkipHour\nkey Escape\npress saveButton\npress loadButtons1\npress yesButton\ntype nameField first\npress yesButton\nshow");
+            + "call Game.SkipHour\ncall Game.SkipHour\ncall Game.SkipHour\n");
+        h.Game.player.pubs[0].beers_cur_month[1] = 5; // this month's pints of a sort, none last month
+        output += h.Run("key Escape\npress saveButton\npress loadButtons1\npress yesButton\ntype nameField first\npress yesButton\nshow");
         Assert.Contains("[loadButtons1] first", output);
         string saved = State(h.Game);
         Assert.Contains("Kneipe", saved);
