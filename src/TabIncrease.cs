@@ -15,14 +15,16 @@ public class TabIncrease : MonoBehaviour, IPointerEnterHandler, IPointerExitHand
 	/// </summary>
 	public bool _mouse;
 	/// <summary>
-	/// Whether this entry can be chosen at all. When false, Update disables the component every
+	/// Whether this entry can be chosen at all. When false, Update blocks the entry every
 	/// frame and the entry never grows or reacts to clicks.
 	/// </summary>
 	public bool _choise;
+	private bool _blocked;
 
 	public void OnPointerEnter(PointerEventData eventData) 
 	{
 		_mouse = true;
+		if (_blocked) return;
 		// While tutorial flag 31 is unset, a kettle entry in a recipe window that already has a
 		// kettle chosen does not grow on hover. The same rule applies to recipe and employee
 		// entries on the next two lines.
@@ -41,20 +43,19 @@ public class TabIncrease : MonoBehaviour, IPointerEnterHandler, IPointerExitHand
 
 	public void Update()
 	{
-		// Update keeps running on a disabled MonoBehaviour only if something else enables it, so
-		// setting enabled here only controls the pointer callbacks. The click check below still
-		// runs in this same frame.
+		// The component stays enabled so Update keeps running; _blocked only gates hover growth
+		// and clicks. The click check below runs in this same frame.
 		if (!_choise)
 		{
-			GetComponent<TabIncrease>().enabled = false;
+			_blocked = true;
 			GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);
 		}
-		else if (Game.Instance.nightCanvas.gameObject.activeInHierarchy || Game.Instance.blockCanvas.gameObject.activeInHierarchy || !Game.Instance.mapCamera.gameObject.activeInHierarchy) GetComponent<TabIncrease>().enabled = false;
-		else GetComponent<TabIncrease>().enabled = true;
+		else if (Game.Instance.nightCanvas.gameObject.activeInHierarchy || Game.Instance.blockCanvas.gameObject.activeInHierarchy || !Game.Instance.mapCamera.gameObject.activeInHierarchy) _blocked = true;
+		else _blocked = false;
 
 		// Polls the left mouse button instead of using a click handler. That needs both the hover
 		// flag and _choise, and a press on any frame while hovered counts.
-		if (_mouse && Input.GetMouseButtonDown(0) && _choise)
+		if (_mouse && Input.GetMouseButtonDown(0) && _choise && !_blocked)
 		{
 			Game.Instance.NormalClickAudio();
 			// Resets the scale first, because the routed call often closes the window and the exit
