@@ -1,4 +1,4 @@
-// J8-J11: raw materials and stock, recipes and brands, brewing, equipment — driven through the brewery panel as a player does.
+// Raw materials and stock, recipes and brands, brewing, equipment — driven through the brewery panel as a player does.
 using Host;
 using Xunit;
 using static Play;
@@ -19,7 +19,7 @@ public class BreweryTests
         return h;
     }
 
-    [Fact] // J8
+    [Fact]
     public void BuyingRawMaterialsFillsStockAndBatchNoteStays()
     {
         var h = Start(out var o);
@@ -37,7 +37,7 @@ public class BreweryTests
         AssertClean(o);
     }
 
-    [Fact] // J9
+    [Fact]
     public void LearnedRecipeAndBrandBrewToTheBrandQuality()
     {
         var h = Start(out var o);
@@ -61,7 +61,7 @@ public class BreweryTests
         AssertClean(o);
     }
 
-    [Fact] // J10
+    [Fact]
     public void ManualBrewBecomesWortThenBeerInStock()
     {
         var h = Start(out var o);
@@ -88,7 +88,7 @@ public class BreweryTests
         AssertClean(o);
     }
 
-    [Fact] // J11
+    [Fact]
     public void KettleBoughtForItsPriceAndCleanedByACleaner()
     {
         var h = Start(out var o);

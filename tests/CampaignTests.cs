@@ -1,4 +1,4 @@
-// J19-J22: events, orders and messages; the festival; campaign tasks and the end; achievements — played from a new game.
+// Events, orders and messages; the festival; campaign tasks and the end; achievements — played from a new game.
 using Host;
 using Xunit;
 using static Play;
@@ -53,7 +53,7 @@ public class CampaignTests
         g.player.AddReadyBeer(s, s.sort_name, pints, qual, alco, sweet, crea, s.fix_srok, s.fix_price, g.companies[0]);
     }
 
-    [Fact] // J19: an inspection in a dirty pub, its window and message
+    [Fact] // an inspection in a dirty pub, its window and message
     public void InspectionFinesADirtyPubAndIsReadAmongTheMessages()
     {
         var h = Start(out var o);
@@ -82,7 +82,7 @@ public class CampaignTests
         AssertClean(o);
     }
 
-    [Fact] // J19: an order is filled with beer from stock for its reward, another runs out
+    [Fact] // an order is filled with beer from stock for its reward, another runs out
     public void OrderIsFilledFromStockAndRunsOut()
     {
         var h = Start(out var o);
@@ -110,7 +110,7 @@ public class CampaignTests
         AssertClean(o);
     }
 
-    [Fact] // J20: two beers entered, the rivals enter theirs, the results listed and the wins rewarded
+    [Fact] // two beers entered, the rivals enter theirs, the results listed and the wins rewarded
     public void FestivalWinsTwoNominationsAndCompletesTheTask()
     {
         var h = Start(out var o);
@@ -145,7 +145,7 @@ public class CampaignTests
         AssertClean(o);
     }
 
-    [Fact] // J20: the refusals, and a festival with fewer than two wins fails the task but the campaign goes on
+    [Fact] // the refusals, and a festival with fewer than two wins fails the task but the campaign goes on
     public void FestivalRefusalsAndLostFestival()
     {
         var h = Start(out var o);
@@ -182,7 +182,7 @@ public class CampaignTests
         return o + h.Run("call Game.SkipHour\nshow");
     }
 
-    [Fact] // J21: each task is shown, checked and followed by the next; ruining every rival wins the game
+    [Fact] // each task is shown, checked and followed by the next; ruining every rival wins the game
     public void TasksFollowOneAnotherAndRuiningAllRivalsWins()
     {
         var h = Start(out var o);
@@ -211,7 +211,7 @@ public class CampaignTests
         AssertClean(o);
     }
 
-    [Fact] // J21: the last pub ruined loses the game; the load button and the way back to the menu
+    [Fact] // the last pub ruined loses the game; the load button and the way back to the menu
     public void LastPubRuinedLosesTheGame()
     {
         var h = Start(out var o);
@@ -240,7 +240,7 @@ public class CampaignTests
         AssertClean(o);
     }
 
-    [Fact] // J21: the company value task completes at the $ 175000 its text and progress show
+    [Fact] // the company value task completes at the $ 175000 its text and progress show
     public void CompanyValueTaskCompletesAtTheShownValue()
     {
         var h = Start(out var o);
@@ -258,7 +258,7 @@ public class CampaignTests
         AssertClean(o);
     }
 
-    [Fact] // J22: the 500th pint of the cheapest beer sold in a pub sets its achievement, once
+    [Fact] // the 500th pint of the cheapest beer sold in a pub sets its achievement, once
     public void FiveHundredPintsOfSwillSoldSetTheAchievementOnce()
     {
         var h = Start(out var o);
@@ -279,7 +279,7 @@ public class CampaignTests
         AssertClean(o);
     }
 
-    [Fact] // J22: day streaks: one colour sold, and no tax evasion or espionage (which restarts that count)
+    [Fact] // day streaks: one colour sold, and no tax evasion or espionage (which restarts that count)
     public void DayStreaksSetTheirAchievements()
     {
         var h = Start(out var o);

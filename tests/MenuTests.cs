@@ -1,4 +1,4 @@
-// J2-J6: language, settings, new game, the in-game menu, save and load.
+// Language, settings, new game, the in-game menu, save and load.
 using Host;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// J14-J15: cars and delivery, districts and pubs — driven through the map, the brewery panel and the pub window as a player does.
+// Cars and delivery, districts and pubs — driven through the map, the brewery panel and the pub window as a player does.
 using Host;
 using Xunit;
 using static Play;
@@ -21,7 +21,7 @@ public class PubTests
         return h;
     }
 
-    [Fact] // J14
+    [Fact]
     public void BoughtCarDeliversBeerToThePubAndPaysItsRunningCosts()
     {
         var h = Start(out var o);
@@ -42,7 +42,7 @@ public class PubTests
         AssertClean(o);
     }
 
-    [Fact] // J15
+    [Fact]
     public void PubIsOpenedSetUpStaffedAndEarnsThenClosed()
     {
         var h = Start(out var o);
@@ -74,7 +74,7 @@ public class PubTests
         AssertClean(o);
     }
 
-    [Fact] // J15: a district with a rival shows its line
+    [Fact] // a district with a rival shows its line
     public void DistrictWindowShowsTheRivalThere()
     {
         var h = Start(out var o);

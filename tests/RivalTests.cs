@@ -1,4 +1,4 @@
-// J16 rivals (AI companies, management lines, rival pub window, bankruptcy, merge) and J17 espionage (agent actions).
+// Rivals (AI companies, management lines, rival pub window, bankruptcy, merge) and espionage (agent actions).
 using Host;
 using Xunit;
 using static Play;

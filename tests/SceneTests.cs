@@ -1,4 +1,4 @@
-// J24 tooltips, J25 map camera and cursor, J26 sorting lists, J27 scene effects.
+// Tooltips, map camera and cursor, sorting lists, scene effects.
 using Host;
 using UnityEngine;
 using UnityEngine.UI;
@@ -28,7 +28,7 @@ public class SceneTests
     static GameObject Tip => Game.Instance.tooltipCanvas.GetComponent<TooltipSystem>().tooltip.gameObject;
 
     [Fact]
-    public void J24_HoverShowsTipInGameLanguage_LeavingHidesIt()
+    public void HoverShowsTipInGameLanguage_LeavingHidesIt()
     {
         var h = Start(english: true);
         Run(h, NewGame("Hopworks", normal: true) + OpenPub + "\npress pubButton\nhover drinkTips1\nwait 0.1");
@@ -39,7 +39,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void J24_CharTipPanelAndWorkTipFollowThePointer()
+    public void CharTipPanelAndWorkTipFollowThePointer()
     {
         var h = Start();
         Run(h, NewGame("Hopworks", normal: true) + OpenPub + "\ncall BreweryScreen.ShowInfoScreenClick 1\ncall ReadyBeerPanelTab.ShowClick\nhover BeerTab(Clone)#1");
@@ -57,7 +57,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void J24_NoTipForAHireLine_TipGoesWithItsClosedWindow()
+    public void NoTipForAHireLine_TipGoesWithItsClosedWindow()
     {
         var h = Start();
         Run(h, NewGame("Hopworks", normal: true) + OpenPub + "\ncall ManagementScreen.ShowInfoScreenClick 2\nhover EmployeeLine(Clone)#2"); // the line that offers hiring
@@ -72,7 +72,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void J25_KeysMoveMapCameraWithinBounds_WindowsDimAndBlock()
+    public void KeysMoveMapCameraWithinBounds_WindowsDimAndBlock()
     {
         var h = Start();
         Run(h, NewGame("Hopworks", normal: true));
@@ -107,7 +107,7 @@ public class SceneTests
     static List<Beer> Stock() => Game.Instance.breweryPanel.content1.GetComponent<InfoPanel>().alltabs1.Skip(1).Select(t => ((BeerTab)t).beer).ToList();
 
     [Fact]
-    public void J26_SortingReordersStockByColumn()
+    public void SortingReordersStockByColumn()
     {
         var h = Start();
         Run(h, NewGame("Hopworks", normal: true) + OpenPub + "\ncall BreweryScreen.ShowInfoScreenClick 1\ncall ReadyBeerPanelTab.ShowClick\npress PintsSortButton");
@@ -129,7 +129,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void J26_SortingInAChoiceWindowKeepsEveryRowAndPicksTheHoveredOne()
+    public void SortingInAChoiceWindowKeepsEveryRowAndPicksTheHoveredOne()
     {
         var h = Start();
         Run(h, NewGame("Hopworks", normal: true) + "call ManagementScreen.ShowInfoScreenClick 2\npress jobButton#1\nhover WorkTip(Clone)\npress brewButton\npress recipeButton\npress PriceSortButton");
@@ -145,7 +145,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void J27_EffectsTurnBobScreenshotAndCombine()
+    public void EffectsTurnBobScreenshotAndCombine()
     {
         var dir = NewDataDir();
         var cwd = Directory.GetCurrentDirectory();

@@ -1,4 +1,4 @@
-// J12-J13: staff (hire, fire, jobs, experience, brewery skills) and automatic work — driven through the management
+// Staff (hire, fire, jobs, experience, brewery skills) and automatic work — driven through the management
 // screen, the work tip, the job windows and the schedule as a player does.
 using Host;
 using Xunit;
@@ -25,7 +25,7 @@ public class StaffTests
         return h;
     }
 
-    [Fact] // J12: hire and fire with their dialogs; a busy employee can't be fired
+    [Fact] // hire and fire with their dialogs; a busy employee can't be fired
     public void EmployeeIsHiredAndFiredButNotWhileBusy()
     {
         var h = Start(out var o);
@@ -49,7 +49,7 @@ public class StaffTests
         AssertClean(o);
     }
 
-    [Fact] // J12: every kind of job in its place runs hour by hour, shows the hours left, ends with its result; experience grows
+    [Fact] // every kind of job in its place runs hour by hour, shows the hours left, ends with its result; experience grows
     public void EachJobRunsHourByHourAndEnds()
     {
         var h = Start(out var o);
@@ -105,7 +105,7 @@ public class StaffTests
         AssertClean(o);
     }
 
-    [Fact] // J12: a free point upgrades a brewery skill
+    [Fact] // a free point upgrades a brewery skill
     public void BrewerySkillIsUpgradedWithAFreePoint()
     {
         var h = Start(out var o);
@@ -121,7 +121,7 @@ public class StaffTests
         AssertClean(o);
     }
 
-    [Fact] // J13: brewing and carrying beer planned in the schedule run by themselves each day until cancelled
+    [Fact] // brewing and carrying beer planned in the schedule run by themselves each day until cancelled
     public void ScheduledRoutineRunsEachDayUntilCancelled()
     {
         var h = Start(out var o);

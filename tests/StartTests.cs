@@ -1,4 +1,4 @@
-// J1: the game comes up on its main menu, in the language saved in SaveSettings.xml (the scene's default without one).
+// The game comes up on its main menu, in the language saved in SaveSettings.xml (the scene's default without one).
 using Host;
 using Xunit;
 using static Play;

@@ -1,4 +1,4 @@
-// J7 time and days, J18 finance, J23 tutorial.
+// Time and days, finance, tutorial.
 using Host;
 using Xunit;
 using static Play;
