@@ -31,7 +31,7 @@ public class RightClickSorting : MonoBehaviour
     this.newtabs2.Clear();
     // Each GetComponentInParent call here searches the hierarchy again; every call is expected to
     // find the same InfoScreen.
-    if ((UnityEngine.Object) this.GetComponentInParent<InfoScreen>() != (UnityEngine.Object) null)
+    if (this.GetComponentInParent<InfoScreen>() != null)
     {
       // Only the screen whose GameObject is named "BreweryScreen" has two content areas to choose
       // from. It fills both lists and skips PanelTab entries, which are left out of the sort.
@@ -43,12 +43,12 @@ public class RightClickSorting : MonoBehaviour
           this.ipanel = this.GetComponentInParent<InfoScreen>().content2.gameObject.GetComponent<InfoPanel>();
         foreach (InfoTab alltab in this.ipanel.alltabs1)
         {
-          if ((UnityEngine.Object) alltab.GetComponent<PanelTab>() == (UnityEngine.Object) null)
+          if (alltab.GetComponent<PanelTab>() == null)
             this.curlist1.Add(alltab);
         }
         foreach (InfoTab alltab in this.ipanel.alltabs2)
         {
-          if ((UnityEngine.Object) alltab.GetComponent<PanelTab>() == (UnityEngine.Object) null)
+          if (alltab.GetComponent<PanelTab>() == null)
             this.curlist2.Add(alltab);
         }
       }
@@ -58,7 +58,7 @@ public class RightClickSorting : MonoBehaviour
         this.ipanel = this.GetComponentInParent<InfoScreen>().content2.gameObject.GetComponent<InfoPanel>();
         foreach (InfoTab alltab in this.ipanel.alltabs1)
         {
-          if ((UnityEngine.Object) alltab.GetComponent<PanelTab>() == (UnityEngine.Object) null)
+          if (alltab.GetComponent<PanelTab>() == null)
             this.curlist1.Add(alltab);
         }
       }
@@ -150,7 +150,7 @@ public class RightClickSorting : MonoBehaviour
     // curlist1 is replaced only when the first header is present and active, or when there is no
     // InfoScreen at all. If neither holds, curlist1 keeps the unsorted tabs gathered by
     // SortingClick.
-    if ((UnityEngine.Object) this.ipanel.headtabs[0] != (UnityEngine.Object) null && this.ipanel.headtabs[0].gameObject.activeInHierarchy || (UnityEngine.Object) this.GetComponentInParent<InfoScreen>() == (UnityEngine.Object) null)
+    if (this.ipanel.headtabs[0] != null && this.ipanel.headtabs[0].gameObject.activeInHierarchy || this.GetComponentInParent<InfoScreen>() == null)
     {
       this.curlist1.Clear();
       foreach (InfoTab newtabs in this.newtabs1)
@@ -159,17 +159,17 @@ public class RightClickSorting : MonoBehaviour
     }
     // The second list is replaced the same way, only while headtabs[1] is present and active.
     // Every item in newtabs2 must be a SortTab, or the foreach cast fails.
-    if ((UnityEngine.Object) this.ipanel.headtabs[1] != (UnityEngine.Object) null && this.ipanel.headtabs[1].gameObject.activeInHierarchy)
+    if (this.ipanel.headtabs[1] != null && this.ipanel.headtabs[1].gameObject.activeInHierarchy)
     {
       this.curlist2.Clear();
       if (this.newtabs2.Count > 0)
       {
         foreach (SortTab newtabs in this.newtabs2)
-          this.curlist2.Add((InfoTab) newtabs);
+          this.curlist2.Add(newtabs);
       }
       this.newtabs2.Clear();
     }
-    if ((UnityEngine.Object) this.GetComponentInParent<InfoScreen>() != (UnityEngine.Object) null)
+    if (this.GetComponentInParent<InfoScreen>() != null)
     {
       // Under an InfoScreen each list begins with its header tab. The Window branch below adds no
       // header.
@@ -181,7 +181,7 @@ public class RightClickSorting : MonoBehaviour
       this.ipanel.alltabs2.Clear();
       // The second header is added when there are sorted tabs or when the header is showing. With
       // neither, alltabs2 is left empty and FormingPanel is not called for it.
-      if (this.curlist2.Count > 0 || (UnityEngine.Object) this.ipanel.headtabs[1] != (UnityEngine.Object) null && this.ipanel.headtabs[1].gameObject.activeInHierarchy)
+      if (this.curlist2.Count > 0 || this.ipanel.headtabs[1] != null && this.ipanel.headtabs[1].gameObject.activeInHierarchy)
       {
         this.ipanel.alltabs2.Add(this.ipanel.headtabs[1]);
         foreach (InfoTab curlist in this.curlist2)
@@ -208,32 +208,32 @@ public class RightClickSorting : MonoBehaviour
   /// </summary>
   private void SortingByFerment(List<InfoTab> list)
   {
-    if ((UnityEngine.Object) list[0].GetComponent<RecipeTab>() != (UnityEngine.Object) null)
+    if (list[0].GetComponent<RecipeTab>() != null)
     {
       foreach (SortTab sortTab in list)
       {
         if (sortTab.sort.prepare_srok == 24)
-          this.newtabs1.Add((InfoTab) sortTab);
+          this.newtabs1.Add(sortTab);
       }
       foreach (SortTab sortTab in list)
       {
         if (sortTab.sort.prepare_srok == 48)
-          this.newtabs1.Add((InfoTab) sortTab);
+          this.newtabs1.Add(sortTab);
       }
       foreach (SortTab sortTab in list)
       {
         if (sortTab.sort.prepare_srok == 72)
-          this.newtabs1.Add((InfoTab) sortTab);
+          this.newtabs1.Add(sortTab);
       }
       foreach (SortTab sortTab in list)
       {
         if (sortTab.sort.prepare_srok == 96)
-          this.newtabs1.Add((InfoTab) sortTab);
+          this.newtabs1.Add(sortTab);
       }
       foreach (SortTab sortTab in list)
       {
         if (sortTab.sort.prepare_srok == 120)
-          this.newtabs1.Add((InfoTab) sortTab);
+          this.newtabs1.Add(sortTab);
       }
     }
     else
@@ -241,27 +241,27 @@ public class RightClickSorting : MonoBehaviour
       foreach (SortTab sortTab in list)
       {
         if (sortTab.sort.prepare_srok == 24)
-          this.newtabs2.Add((InfoTab) sortTab);
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in list)
       {
         if (sortTab.sort.prepare_srok == 48)
-          this.newtabs2.Add((InfoTab) sortTab);
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in list)
       {
         if (sortTab.sort.prepare_srok == 72)
-          this.newtabs2.Add((InfoTab) sortTab);
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in list)
       {
         if (sortTab.sort.prepare_srok == 96)
-          this.newtabs2.Add((InfoTab) sortTab);
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in list)
       {
         if (sortTab.sort.prepare_srok == 120)
-          this.newtabs2.Add((InfoTab) sortTab);
+          this.newtabs2.Add(sortTab);
       }
     }
   }
@@ -273,96 +273,96 @@ public class RightClickSorting : MonoBehaviour
   /// </summary>
   private void SortingByCategory(List<InfoTab> list)
   {
-    if ((UnityEngine.Object) list[0].GetComponent<RecipeTab>() != (UnityEngine.Object) null)
+    if (list[0].GetComponent<RecipeTab>() != null)
     {
       foreach (RecipeTab recipeTab in list)
       {
-        if ((UnityEngine.Object) recipeTab.recipe.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[3].categorySprite)
-          this.newtabs1.Add((InfoTab) recipeTab);
+        if (recipeTab.recipe.sort.sort_category.categorySprite == Game.Instance.categories[3].categorySprite)
+          this.newtabs1.Add(recipeTab);
       }
       foreach (RecipeTab recipeTab in list)
       {
-        if ((UnityEngine.Object) recipeTab.recipe.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[2].categorySprite)
-          this.newtabs1.Add((InfoTab) recipeTab);
+        if (recipeTab.recipe.sort.sort_category.categorySprite == Game.Instance.categories[2].categorySprite)
+          this.newtabs1.Add(recipeTab);
       }
       foreach (RecipeTab recipeTab in list)
       {
-        if ((UnityEngine.Object) recipeTab.recipe.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[1].categorySprite)
-          this.newtabs1.Add((InfoTab) recipeTab);
+        if (recipeTab.recipe.sort.sort_category.categorySprite == Game.Instance.categories[1].categorySprite)
+          this.newtabs1.Add(recipeTab);
       }
       foreach (RecipeTab recipeTab in list)
       {
-        if ((UnityEngine.Object) recipeTab.recipe.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[0].categorySprite)
-          this.newtabs1.Add((InfoTab) recipeTab);
+        if (recipeTab.recipe.sort.sort_category.categorySprite == Game.Instance.categories[0].categorySprite)
+          this.newtabs1.Add(recipeTab);
       }
     }
-    else if ((UnityEngine.Object) list[0].GetComponent<BeerTab>() != (UnityEngine.Object) null)
+    else if (list[0].GetComponent<BeerTab>() != null)
     {
       foreach (BeerTab beerTab in list)
       {
-        if ((UnityEngine.Object) beerTab.beer.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[3].categorySprite)
-          this.newtabs1.Add((InfoTab) beerTab);
+        if (beerTab.beer.sort.sort_category.categorySprite == Game.Instance.categories[3].categorySprite)
+          this.newtabs1.Add(beerTab);
       }
       foreach (BeerTab beerTab in list)
       {
-        if ((UnityEngine.Object) beerTab.beer.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[2].categorySprite)
-          this.newtabs1.Add((InfoTab) beerTab);
+        if (beerTab.beer.sort.sort_category.categorySprite == Game.Instance.categories[2].categorySprite)
+          this.newtabs1.Add(beerTab);
       }
       foreach (BeerTab beerTab in list)
       {
-        if ((UnityEngine.Object) beerTab.beer.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[1].categorySprite)
-          this.newtabs1.Add((InfoTab) beerTab);
+        if (beerTab.beer.sort.sort_category.categorySprite == Game.Instance.categories[1].categorySprite)
+          this.newtabs1.Add(beerTab);
       }
       foreach (BeerTab beerTab in list)
       {
-        if ((UnityEngine.Object) beerTab.beer.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[0].categorySprite)
-          this.newtabs1.Add((InfoTab) beerTab);
+        if (beerTab.beer.sort.sort_category.categorySprite == Game.Instance.categories[0].categorySprite)
+          this.newtabs1.Add(beerTab);
       }
     }
-    else if ((UnityEngine.Object) list[0].GetComponent<SusloTab>() != (UnityEngine.Object) null)
+    else if (list[0].GetComponent<SusloTab>() != null)
     {
       foreach (SusloTab susloTab in list)
       {
-        if ((UnityEngine.Object) susloTab.suslo.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[3].categorySprite)
-          this.newtabs2.Add((InfoTab) susloTab);
+        if (susloTab.suslo.sort.sort_category.categorySprite == Game.Instance.categories[3].categorySprite)
+          this.newtabs2.Add(susloTab);
       }
       foreach (SusloTab susloTab in list)
       {
-        if ((UnityEngine.Object) susloTab.suslo.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[2].categorySprite)
-          this.newtabs2.Add((InfoTab) susloTab);
+        if (susloTab.suslo.sort.sort_category.categorySprite == Game.Instance.categories[2].categorySprite)
+          this.newtabs2.Add(susloTab);
       }
       foreach (SusloTab susloTab in list)
       {
-        if ((UnityEngine.Object) susloTab.suslo.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[1].categorySprite)
-          this.newtabs2.Add((InfoTab) susloTab);
+        if (susloTab.suslo.sort.sort_category.categorySprite == Game.Instance.categories[1].categorySprite)
+          this.newtabs2.Add(susloTab);
       }
       foreach (SusloTab susloTab in list)
       {
-        if ((UnityEngine.Object) susloTab.suslo.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[0].categorySprite)
-          this.newtabs2.Add((InfoTab) susloTab);
+        if (susloTab.suslo.sort.sort_category.categorySprite == Game.Instance.categories[0].categorySprite)
+          this.newtabs2.Add(susloTab);
       }
     }
     else
     {
       foreach (SortTab sortTab in list)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[3].categorySprite)
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category.categorySprite == Game.Instance.categories[3].categorySprite)
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in list)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[2].categorySprite)
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category.categorySprite == Game.Instance.categories[2].categorySprite)
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in list)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[1].categorySprite)
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category.categorySprite == Game.Instance.categories[1].categorySprite)
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in list)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category.categorySprite == (UnityEngine.Object) Game.Instance.categories[0].categorySprite)
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category.categorySprite == Game.Instance.categories[0].categorySprite)
+          this.newtabs2.Add(sortTab);
       }
     }
   }
@@ -375,84 +375,84 @@ public class RightClickSorting : MonoBehaviour
   private void SortingByColor(List<InfoTab> list)
   {
     List<SortTab> sortTabList = new List<SortTab>();
-    if ((UnityEngine.Object) list[0].GetComponent<RecipeTab>() != (UnityEngine.Object) null || (UnityEngine.Object) list[0].GetComponent<BeerTab>() != (UnityEngine.Object) null)
+    if (list[0].GetComponent<RecipeTab>() != null || list[0].GetComponent<BeerTab>() != null)
     {
       foreach (SortTab sortTab in list)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_color == (UnityEngine.Object) Game.Instance.colors[0])
+        if (sortTab.sort.sort_color == Game.Instance.colors[0])
           sortTabList.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[3])
-          this.newtabs1.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[3])
+          this.newtabs1.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[2])
-          this.newtabs1.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[2])
+          this.newtabs1.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[1])
-          this.newtabs1.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[1])
+          this.newtabs1.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[0])
-          this.newtabs1.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[0])
+          this.newtabs1.Add(sortTab);
       }
       sortTabList.Clear();
       foreach (SortTab sortTab in list)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_color == (UnityEngine.Object) Game.Instance.colors[1])
+        if (sortTab.sort.sort_color == Game.Instance.colors[1])
           sortTabList.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[3])
-          this.newtabs1.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[3])
+          this.newtabs1.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[2])
-          this.newtabs1.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[2])
+          this.newtabs1.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[1])
-          this.newtabs1.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[1])
+          this.newtabs1.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[0])
-          this.newtabs1.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[0])
+          this.newtabs1.Add(sortTab);
       }
       sortTabList.Clear();
       foreach (SortTab sortTab in list)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_color == (UnityEngine.Object) Game.Instance.colors[2])
+        if (sortTab.sort.sort_color == Game.Instance.colors[2])
           sortTabList.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[3])
-          this.newtabs1.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[3])
+          this.newtabs1.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[2])
-          this.newtabs1.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[2])
+          this.newtabs1.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[1])
-          this.newtabs1.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[1])
+          this.newtabs1.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[0])
-          this.newtabs1.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[0])
+          this.newtabs1.Add(sortTab);
       }
       sortTabList.Clear();
     }
@@ -460,80 +460,80 @@ public class RightClickSorting : MonoBehaviour
     {
       foreach (SortTab sortTab in list)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_color == (UnityEngine.Object) Game.Instance.colors[0])
+        if (sortTab.sort.sort_color == Game.Instance.colors[0])
           sortTabList.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[3])
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[3])
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[2])
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[2])
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[1])
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[1])
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[0])
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[0])
+          this.newtabs2.Add(sortTab);
       }
       sortTabList.Clear();
       foreach (SortTab sortTab in list)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_color == (UnityEngine.Object) Game.Instance.colors[1])
+        if (sortTab.sort.sort_color == Game.Instance.colors[1])
           sortTabList.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[3])
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[3])
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[2])
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[2])
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[1])
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[1])
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[0])
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[0])
+          this.newtabs2.Add(sortTab);
       }
       sortTabList.Clear();
       foreach (SortTab sortTab in list)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_color == (UnityEngine.Object) Game.Instance.colors[2])
+        if (sortTab.sort.sort_color == Game.Instance.colors[2])
           sortTabList.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[3])
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[3])
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[2])
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[2])
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[1])
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[1])
+          this.newtabs2.Add(sortTab);
       }
       foreach (SortTab sortTab in sortTabList)
       {
-        if ((UnityEngine.Object) sortTab.sort.sort_category == (UnityEngine.Object) Game.Instance.categories[0])
-          this.newtabs2.Add((InfoTab) sortTab);
+        if (sortTab.sort.sort_category == Game.Instance.categories[0])
+          this.newtabs2.Add(sortTab);
       }
       sortTabList.Clear();
     }
@@ -544,14 +544,14 @@ public class RightClickSorting : MonoBehaviour
   /// </summary>
   private void SortingByDiff(List<InfoTab> list)
   {
-    if ((UnityEngine.Object) list[0].GetComponent<RecipeTab>() != (UnityEngine.Object) null)
+    if (list[0].GetComponent<RecipeTab>() != null)
     {
       for (int level = 9; level >= 1; --level)
       {
         foreach (RecipeTab recipeTab in list)
         {
           if (recipeTab.sort.difficult == level)
-            this.newtabs1.Add((InfoTab) recipeTab);
+            this.newtabs1.Add(recipeTab);
         }
       }
     }
@@ -562,7 +562,7 @@ public class RightClickSorting : MonoBehaviour
         foreach (SortTab sortTab in list)
         {
           if (sortTab.sort.difficult == level)
-            this.newtabs2.Add((InfoTab) sortTab);
+            this.newtabs2.Add(sortTab);
         }
       }
     }
@@ -575,25 +575,25 @@ public class RightClickSorting : MonoBehaviour
   /// </summary>
   private void SortingByPrice(List<InfoTab> list)
   {
-    if ((UnityEngine.Object) list[0].GetComponent<RecipeTab>() != (UnityEngine.Object) null || (UnityEngine.Object) list[0].GetComponent<BeerTab>() != (UnityEngine.Object) null)
+    if (list[0].GetComponent<RecipeTab>() != null || list[0].GetComponent<BeerTab>() != null)
     {
-      for (float num = 15f; (double) num >= 0.5; num -= 0.5f)
+      for (float num = 15f; num >= 0.5; num -= 0.5f)
       {
         foreach (SortTab sortTab in list)
         {
-          if ((double) sortTab.sort.fix_price == (double) num)
-            this.newtabs1.Add((InfoTab) sortTab);
+          if (sortTab.sort.fix_price == num)
+            this.newtabs1.Add(sortTab);
         }
       }
     }
     else
     {
-      for (float num = 15f; (double) num >= 0.5; num -= 0.5f)
+      for (float num = 15f; num >= 0.5; num -= 0.5f)
       {
         foreach (SortTab sortTab in list)
         {
-          if ((double) sortTab.sort.fix_price == (double) num)
-            this.newtabs2.Add((InfoTab) sortTab);
+          if (sortTab.sort.fix_price == num)
+            this.newtabs2.Add(sortTab);
         }
       }
     }
@@ -613,34 +613,34 @@ public class RightClickSorting : MonoBehaviour
     {
       for (int index2 = 0; index2 < infoTabArray.Length - 1; ++index2)
       {
-        if ((UnityEngine.Object) list[0].GetComponent<BeerTab>() != (UnityEngine.Object) null)
+        if (list[0].GetComponent<BeerTab>() != null)
         {
-          if ((double) infoTabArray[index2].GetComponent<BeerTab>().beer.beer_alcohol < (double) infoTabArray[index2 + 1].GetComponent<BeerTab>().beer.beer_alcohol)
+          if (infoTabArray[index2].GetComponent<BeerTab>().beer.beer_alcohol < infoTabArray[index2 + 1].GetComponent<BeerTab>().beer.beer_alcohol)
           {
             InfoTab infoTab = infoTabArray[index2];
             infoTabArray[index2] = infoTabArray[index2 + 1];
             infoTabArray[index2 + 1] = infoTab;
           }
         }
-        else if ((UnityEngine.Object) list[0].GetComponent<RecipeTab>() != (UnityEngine.Object) null)
+        else if (list[0].GetComponent<RecipeTab>() != null)
         {
-          if ((double) infoTabArray[index2].GetComponent<RecipeTab>().sort.sort_alcohol[0] < (double) infoTabArray[index2 + 1].GetComponent<RecipeTab>().sort.sort_alcohol[0])
+          if (infoTabArray[index2].GetComponent<RecipeTab>().sort.sort_alcohol[0] < infoTabArray[index2 + 1].GetComponent<RecipeTab>().sort.sort_alcohol[0])
           {
             InfoTab infoTab = infoTabArray[index2];
             infoTabArray[index2] = infoTabArray[index2 + 1];
             infoTabArray[index2 + 1] = infoTab;
           }
         }
-        else if ((UnityEngine.Object) list[0].GetComponent<SusloTab>() != (UnityEngine.Object) null)
+        else if (list[0].GetComponent<SusloTab>() != null)
         {
-          if ((double) infoTabArray[index2].GetComponent<SusloTab>().suslo.beer.beer_alcohol < (double) infoTabArray[index2 + 1].GetComponent<SusloTab>().suslo.beer.beer_alcohol)
+          if (infoTabArray[index2].GetComponent<SusloTab>().suslo.beer.beer_alcohol < infoTabArray[index2 + 1].GetComponent<SusloTab>().suslo.beer.beer_alcohol)
           {
             InfoTab infoTab = infoTabArray[index2];
             infoTabArray[index2] = infoTabArray[index2 + 1];
             infoTabArray[index2 + 1] = infoTab;
           }
         }
-        else if ((double) infoTabArray[index2].GetComponent<SortTab>().sort.sort_alcohol[0] < (double) infoTabArray[index2 + 1].GetComponent<SortTab>().sort.sort_alcohol[0])
+        else if (infoTabArray[index2].GetComponent<SortTab>().sort.sort_alcohol[0] < infoTabArray[index2 + 1].GetComponent<SortTab>().sort.sort_alcohol[0])
         {
           InfoTab infoTab = infoTabArray[index2];
           infoTabArray[index2] = infoTabArray[index2 + 1];
@@ -651,7 +651,7 @@ public class RightClickSorting : MonoBehaviour
     // Wort tabs go to the second list. So do tabs that are neither recipe nor beer when an
     // InfoScreen is present. Everything else goes to the first list. The same rule is used in the
     // sweetness, creativity and shelf-life sorts.
-    if ((UnityEngine.Object) list[0].GetComponent<SusloTab>() != (UnityEngine.Object) null || (UnityEngine.Object) this.GetComponentInParent<InfoScreen>() != (UnityEngine.Object) null && (UnityEngine.Object) list[0].GetComponent<RecipeTab>() == (UnityEngine.Object) null && (UnityEngine.Object) list[0].GetComponent<BeerTab>() == (UnityEngine.Object) null)
+    if (list[0].GetComponent<SusloTab>() != null || this.GetComponentInParent<InfoScreen>() != null && list[0].GetComponent<RecipeTab>() == null && list[0].GetComponent<BeerTab>() == null)
     {
       for (int index = 0; index < infoTabArray.Length; ++index)
         this.newtabs2.Add(infoTabArray[index]);
@@ -675,34 +675,34 @@ public class RightClickSorting : MonoBehaviour
     {
       for (int index2 = 0; index2 < infoTabArray.Length - 1; ++index2)
       {
-        if ((UnityEngine.Object) list[0].GetComponent<BeerTab>() != (UnityEngine.Object) null)
+        if (list[0].GetComponent<BeerTab>() != null)
         {
-          if ((double) infoTabArray[index2].GetComponent<BeerTab>().beer.beer_sweetness < (double) infoTabArray[index2 + 1].GetComponent<BeerTab>().beer.beer_sweetness)
+          if (infoTabArray[index2].GetComponent<BeerTab>().beer.beer_sweetness < infoTabArray[index2 + 1].GetComponent<BeerTab>().beer.beer_sweetness)
           {
             InfoTab infoTab = infoTabArray[index2];
             infoTabArray[index2] = infoTabArray[index2 + 1];
             infoTabArray[index2 + 1] = infoTab;
           }
         }
-        else if ((UnityEngine.Object) list[0].GetComponent<RecipeTab>() != (UnityEngine.Object) null)
+        else if (list[0].GetComponent<RecipeTab>() != null)
         {
-          if ((double) infoTabArray[index2].GetComponent<RecipeTab>().sort.sort_sweetness[0] < (double) infoTabArray[index2 + 1].GetComponent<RecipeTab>().sort.sort_sweetness[0])
+          if (infoTabArray[index2].GetComponent<RecipeTab>().sort.sort_sweetness[0] < infoTabArray[index2 + 1].GetComponent<RecipeTab>().sort.sort_sweetness[0])
           {
             InfoTab infoTab = infoTabArray[index2];
             infoTabArray[index2] = infoTabArray[index2 + 1];
             infoTabArray[index2 + 1] = infoTab;
           }
         }
-        else if ((UnityEngine.Object) list[0].GetComponent<SusloTab>() != (UnityEngine.Object) null)
+        else if (list[0].GetComponent<SusloTab>() != null)
         {
-          if ((double) infoTabArray[index2].GetComponent<SusloTab>().suslo.beer.beer_sweetness < (double) infoTabArray[index2 + 1].GetComponent<SusloTab>().suslo.beer.beer_sweetness)
+          if (infoTabArray[index2].GetComponent<SusloTab>().suslo.beer.beer_sweetness < infoTabArray[index2 + 1].GetComponent<SusloTab>().suslo.beer.beer_sweetness)
           {
             InfoTab infoTab = infoTabArray[index2];
             infoTabArray[index2] = infoTabArray[index2 + 1];
             infoTabArray[index2 + 1] = infoTab;
           }
         }
-        else if ((double) infoTabArray[index2].GetComponent<SortTab>().sort.sort_sweetness[0] < (double) infoTabArray[index2 + 1].GetComponent<SortTab>().sort.sort_sweetness[0])
+        else if (infoTabArray[index2].GetComponent<SortTab>().sort.sort_sweetness[0] < infoTabArray[index2 + 1].GetComponent<SortTab>().sort.sort_sweetness[0])
         {
           InfoTab infoTab = infoTabArray[index2];
           infoTabArray[index2] = infoTabArray[index2 + 1];
@@ -710,7 +710,7 @@ public class RightClickSorting : MonoBehaviour
         }
       }
     }
-    if ((UnityEngine.Object) list[0].GetComponent<SusloTab>() != (UnityEngine.Object) null || (UnityEngine.Object) this.GetComponentInParent<InfoScreen>() != (UnityEngine.Object) null && (UnityEngine.Object) list[0].GetComponent<RecipeTab>() == (UnityEngine.Object) null && (UnityEngine.Object) list[0].GetComponent<BeerTab>() == (UnityEngine.Object) null)
+    if (list[0].GetComponent<SusloTab>() != null || this.GetComponentInParent<InfoScreen>() != null && list[0].GetComponent<RecipeTab>() == null && list[0].GetComponent<BeerTab>() == null)
     {
       for (int index = 0; index < infoTabArray.Length; ++index)
         this.newtabs2.Add(infoTabArray[index]);
@@ -734,34 +734,34 @@ public class RightClickSorting : MonoBehaviour
     {
       for (int index2 = 0; index2 < infoTabArray.Length - 1; ++index2)
       {
-        if ((UnityEngine.Object) list[0].GetComponent<BeerTab>() != (UnityEngine.Object) null)
+        if (list[0].GetComponent<BeerTab>() != null)
         {
-          if ((double) infoTabArray[index2].GetComponent<BeerTab>().beer.beer_creativity < (double) infoTabArray[index2 + 1].GetComponent<BeerTab>().beer.beer_creativity)
+          if (infoTabArray[index2].GetComponent<BeerTab>().beer.beer_creativity < infoTabArray[index2 + 1].GetComponent<BeerTab>().beer.beer_creativity)
           {
             InfoTab infoTab = infoTabArray[index2];
             infoTabArray[index2] = infoTabArray[index2 + 1];
             infoTabArray[index2 + 1] = infoTab;
           }
         }
-        else if ((UnityEngine.Object) list[0].GetComponent<RecipeTab>() != (UnityEngine.Object) null)
+        else if (list[0].GetComponent<RecipeTab>() != null)
         {
-          if ((double) infoTabArray[index2].GetComponent<RecipeTab>().sort.sort_creativity[0] < (double) infoTabArray[index2 + 1].GetComponent<RecipeTab>().sort.sort_creativity[0])
+          if (infoTabArray[index2].GetComponent<RecipeTab>().sort.sort_creativity[0] < infoTabArray[index2 + 1].GetComponent<RecipeTab>().sort.sort_creativity[0])
           {
             InfoTab infoTab = infoTabArray[index2];
             infoTabArray[index2] = infoTabArray[index2 + 1];
             infoTabArray[index2 + 1] = infoTab;
           }
         }
-        else if ((UnityEngine.Object) list[0].GetComponent<SusloTab>() != (UnityEngine.Object) null)
+        else if (list[0].GetComponent<SusloTab>() != null)
         {
-          if ((double) infoTabArray[index2].GetComponent<SusloTab>().suslo.beer.beer_creativity < (double) infoTabArray[index2 + 1].GetComponent<SusloTab>().suslo.beer.beer_creativity)
+          if (infoTabArray[index2].GetComponent<SusloTab>().suslo.beer.beer_creativity < infoTabArray[index2 + 1].GetComponent<SusloTab>().suslo.beer.beer_creativity)
           {
             InfoTab infoTab = infoTabArray[index2];
             infoTabArray[index2] = infoTabArray[index2 + 1];
             infoTabArray[index2 + 1] = infoTab;
           }
         }
-        else if ((double) infoTabArray[index2].GetComponent<SortTab>().sort.sort_creativity[0] < (double) infoTabArray[index2 + 1].GetComponent<SortTab>().sort.sort_creativity[0])
+        else if (infoTabArray[index2].GetComponent<SortTab>().sort.sort_creativity[0] < infoTabArray[index2 + 1].GetComponent<SortTab>().sort.sort_creativity[0])
         {
           InfoTab infoTab = infoTabArray[index2];
           infoTabArray[index2] = infoTabArray[index2 + 1];
@@ -769,7 +769,7 @@ public class RightClickSorting : MonoBehaviour
         }
       }
     }
-    if ((UnityEngine.Object) list[0].GetComponent<SusloTab>() != (UnityEngine.Object) null || (UnityEngine.Object) this.GetComponentInParent<InfoScreen>() != (UnityEngine.Object) null && (UnityEngine.Object) list[0].GetComponent<RecipeTab>() == (UnityEngine.Object) null && (UnityEngine.Object) list[0].GetComponent<BeerTab>() == (UnityEngine.Object) null)
+    if (list[0].GetComponent<SusloTab>() != null || this.GetComponentInParent<InfoScreen>() != null && list[0].GetComponent<RecipeTab>() == null && list[0].GetComponent<BeerTab>() == null)
     {
       for (int index = 0; index < infoTabArray.Length; ++index)
         this.newtabs2.Add(infoTabArray[index]);
@@ -794,34 +794,34 @@ public class RightClickSorting : MonoBehaviour
     {
       for (int index2 = 0; index2 < infoTabArray.Length - 1; ++index2)
       {
-        if ((UnityEngine.Object) list[0].GetComponent<BeerTab>() != (UnityEngine.Object) null)
+        if (list[0].GetComponent<BeerTab>() != null)
         {
-          if ((double) infoTabArray[index2].GetComponent<BeerTab>().beer.current_srok > (double) infoTabArray[index2 + 1].GetComponent<BeerTab>().beer.current_srok)
+          if (infoTabArray[index2].GetComponent<BeerTab>().beer.current_srok > infoTabArray[index2 + 1].GetComponent<BeerTab>().beer.current_srok)
           {
             InfoTab infoTab = infoTabArray[index2];
             infoTabArray[index2] = infoTabArray[index2 + 1];
             infoTabArray[index2 + 1] = infoTab;
           }
         }
-        else if ((UnityEngine.Object) list[0].GetComponent<RecipeTab>() != (UnityEngine.Object) null)
+        else if (list[0].GetComponent<RecipeTab>() != null)
         {
-          if ((double) infoTabArray[index2].GetComponent<RecipeTab>().sort.fix_srok > (double) infoTabArray[index2 + 1].GetComponent<RecipeTab>().sort.fix_srok)
+          if (infoTabArray[index2].GetComponent<RecipeTab>().sort.fix_srok > infoTabArray[index2 + 1].GetComponent<RecipeTab>().sort.fix_srok)
           {
             InfoTab infoTab = infoTabArray[index2];
             infoTabArray[index2] = infoTabArray[index2 + 1];
             infoTabArray[index2 + 1] = infoTab;
           }
         }
-        else if ((UnityEngine.Object) list[0].GetComponent<SusloTab>() != (UnityEngine.Object) null)
+        else if (list[0].GetComponent<SusloTab>() != null)
         {
-          if ((double) infoTabArray[index2].GetComponent<SusloTab>().suslo.time > (double) infoTabArray[index2 + 1].GetComponent<SusloTab>().suslo.time)
+          if (infoTabArray[index2].GetComponent<SusloTab>().suslo.time > infoTabArray[index2 + 1].GetComponent<SusloTab>().suslo.time)
           {
             InfoTab infoTab = infoTabArray[index2];
             infoTabArray[index2] = infoTabArray[index2 + 1];
             infoTabArray[index2 + 1] = infoTab;
           }
         }
-        else if ((double) infoTabArray[index2].GetComponent<SortTab>().sort.fix_srok > (double) infoTabArray[index2 + 1].GetComponent<SortTab>().sort.fix_srok)
+        else if (infoTabArray[index2].GetComponent<SortTab>().sort.fix_srok > infoTabArray[index2 + 1].GetComponent<SortTab>().sort.fix_srok)
         {
           InfoTab infoTab = infoTabArray[index2];
           infoTabArray[index2] = infoTabArray[index2 + 1];
@@ -829,7 +829,7 @@ public class RightClickSorting : MonoBehaviour
         }
       }
     }
-    if ((UnityEngine.Object) list[0].GetComponent<SusloTab>() != (UnityEngine.Object) null || (UnityEngine.Object) this.GetComponentInParent<InfoScreen>() != (UnityEngine.Object) null && (UnityEngine.Object) list[0].GetComponent<RecipeTab>() == (UnityEngine.Object) null && (UnityEngine.Object) list[0].GetComponent<BeerTab>() == (UnityEngine.Object) null)
+    if (list[0].GetComponent<SusloTab>() != null || this.GetComponentInParent<InfoScreen>() != null && list[0].GetComponent<RecipeTab>() == null && list[0].GetComponent<BeerTab>() == null)
     {
       for (int index = 0; index < infoTabArray.Length; ++index)
         this.newtabs2.Add(infoTabArray[index]);
@@ -854,7 +854,7 @@ public class RightClickSorting : MonoBehaviour
     {
       for (int index2 = 0; index2 < infoTabArray.Length - 1; ++index2)
       {
-        if ((UnityEngine.Object) list[0].GetComponent<BeerTab>() != (UnityEngine.Object) null)
+        if (list[0].GetComponent<BeerTab>() != null)
         {
           if (infoTabArray[index2].GetComponent<BeerTab>().beer.pints > infoTabArray[index2 + 1].GetComponent<BeerTab>().beer.pints)
           {
@@ -871,7 +871,7 @@ public class RightClickSorting : MonoBehaviour
         }
       }
     }
-    if ((UnityEngine.Object) list[0].GetComponent<BeerTab>() != (UnityEngine.Object) null)
+    if (list[0].GetComponent<BeerTab>() != null)
     {
       for (int index = 0; index < infoTabArray.Length; ++index)
         this.newtabs1.Add(infoTabArray[index]);
@@ -896,16 +896,16 @@ public class RightClickSorting : MonoBehaviour
     {
       for (int index2 = 0; index2 < infoTabArray.Length - 1; ++index2)
       {
-        if ((UnityEngine.Object) list[0].GetComponent<BeerTab>() != (UnityEngine.Object) null)
+        if (list[0].GetComponent<BeerTab>() != null)
         {
-          if ((double) infoTabArray[index2].GetComponent<BeerTab>().beer.quality < (double) infoTabArray[index2 + 1].GetComponent<BeerTab>().beer.quality)
+          if (infoTabArray[index2].GetComponent<BeerTab>().beer.quality < infoTabArray[index2 + 1].GetComponent<BeerTab>().beer.quality)
           {
             InfoTab infoTab = infoTabArray[index2];
             infoTabArray[index2] = infoTabArray[index2 + 1];
             infoTabArray[index2 + 1] = infoTab;
           }
         }
-        else if ((double) infoTabArray[index2].GetComponent<SusloTab>().suslo.beer.quality < (double) infoTabArray[index2 + 1].GetComponent<SusloTab>().suslo.beer.quality)
+        else if (infoTabArray[index2].GetComponent<SusloTab>().suslo.beer.quality < infoTabArray[index2 + 1].GetComponent<SusloTab>().suslo.beer.quality)
         {
           InfoTab infoTab = infoTabArray[index2];
           infoTabArray[index2] = infoTabArray[index2 + 1];
@@ -913,7 +913,7 @@ public class RightClickSorting : MonoBehaviour
         }
       }
     }
-    if ((bool) (UnityEngine.Object) list[0].GetComponent<BeerTab>())
+    if (list[0].GetComponent<BeerTab>() != null)
     {
       for (int index = 0; index < infoTabArray.Length; ++index)
         this.newtabs1.Add(infoTabArray[index]);
@@ -936,7 +936,7 @@ public class RightClickSorting : MonoBehaviour
     List<InfoTab> infoTabList = new List<InfoTab>();
     foreach (InfoTab infoTab in list)
     {
-      if ((UnityEngine.Object) infoTab.GetComponent<EmployeeMicroTab>() != (UnityEngine.Object) null || (UnityEngine.Object) infoTab.GetComponent<EmployeeLine>() != (UnityEngine.Object) null && !infoTab.GetComponent<EmployeeLine>().hireButton.gameObject.activeInHierarchy)
+      if (infoTab.GetComponent<EmployeeMicroTab>() != null || infoTab.GetComponent<EmployeeLine>() != null && !infoTab.GetComponent<EmployeeLine>().hireButton.gameObject.activeInHierarchy)
         infoTabList.Add(infoTab);
     }
     // With zero or one hired employee there is nothing to order, so the tabs are passed to
@@ -953,18 +953,18 @@ public class RightClickSorting : MonoBehaviour
     {
       for (int index2 = 0; index2 < infoTabArray.Length - 1; ++index2)
       {
-        if ((UnityEngine.Object) infoTabList[0].GetComponent<EmployeeLine>() != (UnityEngine.Object) null)
+        if (infoTabList[0].GetComponent<EmployeeLine>() != null)
         {
           // A pair is swapped only when the right-hand line has its hire button hidden. Because
           // the list was filtered above, this always holds for the tabs being sorted here.
-          if (!infoTabArray[index2 + 1].GetComponent<EmployeeLine>().hireButton.gameObject.activeInHierarchy && (double) infoTabArray[index2].GetComponent<EmployeeLine>().employee.xp[n] < (double) infoTabArray[index2 + 1].GetComponent<EmployeeLine>().employee.xp[n])
+          if (!infoTabArray[index2 + 1].GetComponent<EmployeeLine>().hireButton.gameObject.activeInHierarchy && infoTabArray[index2].GetComponent<EmployeeLine>().employee.xp[n] < infoTabArray[index2 + 1].GetComponent<EmployeeLine>().employee.xp[n])
           {
             InfoTab infoTab = infoTabArray[index2];
             infoTabArray[index2] = infoTabArray[index2 + 1];
             infoTabArray[index2 + 1] = infoTab;
           }
         }
-        else if ((double) infoTabArray[index2].GetComponent<EmployeeMicroTab>().employee.xp[n] < (double) infoTabArray[index2 + 1].GetComponent<EmployeeMicroTab>().employee.xp[n])
+        else if (infoTabArray[index2].GetComponent<EmployeeMicroTab>().employee.xp[n] < infoTabArray[index2 + 1].GetComponent<EmployeeMicroTab>().employee.xp[n])
         {
           InfoTab infoTab = infoTabArray[index2];
           infoTabArray[index2] = infoTabArray[index2 + 1];
@@ -977,7 +977,7 @@ public class RightClickSorting : MonoBehaviour
     // Only when the first tab is an EmployeeLine and the last one still shows its hire button is
     // that last tab appended after the sorted staff, so it stays at the bottom. A panel that ends
     // in an EmployeeMicroTab skips the check.
-    if (!((UnityEngine.Object) list[0].GetComponent<EmployeeLine>() != (UnityEngine.Object) null) || !list[list.Count - 1].GetComponent<EmployeeLine>().hireButton.gameObject.activeInHierarchy)
+    if (list[0].GetComponent<EmployeeLine>() == null || !list[list.Count - 1].GetComponent<EmployeeLine>().hireButton.gameObject.activeInHierarchy)
       return;
     this.newtabs1.Add(list[list.Count - 1]);
   }
