@@ -33,10 +33,10 @@ public class LoadGameWindow : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		if (Input.GetKeyDown(KeyCode.Escape) && !Game.Instance._loading && Game.Instance.active_canvas.IndexOf(base.GetComponentInParent<Canvas>()) == Game.Instance.active_canvas.Count - 1)
+		if (Input.GetKeyDown(KeyCode.Escape) && !Game.Instance._loading && Game.Instance.active_canvas.IndexOf(GetComponentInParent<Canvas>()) == Game.Instance.active_canvas.Count - 1)
 		{
 			Game.Instance.SpecialClickAudio();
-			this.CloseWindow(base.gameObject, base.GetComponentInParent<Canvas>());
+			this.CloseWindow(gameObject, GetComponentInParent<Canvas>());
 		}
 	}
 
@@ -48,7 +48,7 @@ public class LoadGameWindow : MonoBehaviour
 	{
 		// If the info tip currently sits under this window's canvas, it is moved back to the map
 		// canvas first. Otherwise it would be destroyed along with this canvas.
-		if (Game.Instance.infotip != null && base.GetComponentInParent<Canvas>().gameObject.GetComponentInChildren<InfoTip>() != null)
+		if (Game.Instance.infotip != null && GetComponentInParent<Canvas>().gameObject.GetComponentInChildren<InfoTip>() != null)
 		{
 			Game.Instance.infotip.gameObject.transform.SetParent(Game.Instance.mapCanvas.transform);
 		}
@@ -60,13 +60,13 @@ public class LoadGameWindow : MonoBehaviour
 			// destroyed.
 			if (canvas.name != "BrewingCanvas")
 			{
-				UnityEngine.Object.Destroy(canvas.gameObject);
+				Destroy(canvas.gameObject);
 			}
 		}
 		Game.Instance.kursor._blocked = false;
 		if (window != null)
 		{
-			UnityEngine.Object.Destroy(window);
+			Destroy(window);
 		}
 	}
 
@@ -108,7 +108,7 @@ public class LoadGameWindow : MonoBehaviour
 			// The load layout is 120 units taller (705 against 585) to make room for the autosave
 			// panel. The save layout hides that panel.
 			this.autosaveinfoPanel.gameObject.SetActive(true);
-			base.gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(600f, 705f);
+			gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(600f, 705f);
 		}
 		else
 		{
@@ -133,7 +133,7 @@ public class LoadGameWindow : MonoBehaviour
 				this.headText.text = "Guardar juego";
 			}
 			this.autosaveinfoPanel.gameObject.SetActive(false);
-			base.gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(600f, 585f);
+			gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(600f, 585f);
 		}
 		// Listeners are cleared first because the same window can be set up again. Without this,
 		// handlers would pile up and one click would fire twice.
@@ -144,7 +144,7 @@ public class LoadGameWindow : MonoBehaviour
 		});
 		this.closeButton.onClick.AddListener(delegate()
 		{
-			this.CloseWindow(base.gameObject, base.GetComponentInParent<Canvas>());
+			this.CloseWindow(gameObject, GetComponentInParent<Canvas>());
 		});
 		// Each button is copied to its own local so every handler keeps its own slot. In C# a
 		// lambda inside this for loop shares the single variable i, so it would read 9 by click
@@ -396,7 +396,7 @@ public class LoadGameWindow : MonoBehaviour
 		// in progress to lose.
 		if (!Game.Instance.mainmenuCamera.gameObject.activeInHierarchy)
 		{
-			Canvas canvas = UnityEngine.Object.Instantiate<Canvas>(Game.Instance.wCanvas);
+			Canvas canvas = Instantiate(Game.Instance.wCanvas);
 			canvas.renderMode = RenderMode.ScreenSpaceCamera;
 			if (Game.Instance.mapCamera.gameObject.activeInHierarchy)
 			{
@@ -428,10 +428,10 @@ public class LoadGameWindow : MonoBehaviour
 			// lines up with the rest of the UI.
 			canvas.GetComponent<CanvasScaler>().referenceResolution = new Vector2(Game.Instance.mapCanvas.GetComponent<CanvasScaler>().referenceResolution.x, Game.Instance.mapCanvas.GetComponent<CanvasScaler>().referenceResolution.y);
 			canvas.GetComponent<CanvasScaler>().matchWidthOrHeight = 1f;
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(Game.Instance.dialogWindowPrefab, canvas.transform);
-			DialogWindow component = gameObject.GetComponent<DialogWindow>();
+			GameObject diawin = Instantiate(Game.Instance.dialogWindowPrefab, canvas.transform);
+			DialogWindow diawindow = diawin.GetComponent<DialogWindow>();
 			canvas.gameObject.SetActive(true);
-			component.ShowSaveLoadDialog(true, 10, this.autoloadButton.GetComponentInChildren<Text>().text);
+			diawindow.ShowSaveLoadDialog(true, 10, this.autoloadButton.GetComponentInChildren<Text>().text);
 		}
 		else
 		{
@@ -455,7 +455,7 @@ public class LoadGameWindow : MonoBehaviour
 		}
 		if (!Game.Instance.mainmenuCamera.gameObject.activeInHierarchy)
 		{
-			Canvas canvas = UnityEngine.Object.Instantiate<Canvas>(Game.Instance.wCanvas);
+			Canvas canvas = Instantiate(Game.Instance.wCanvas);
 			canvas.renderMode = RenderMode.ScreenSpaceCamera;
 			if (Game.Instance.mapCamera.gameObject.activeInHierarchy)
 			{
@@ -482,15 +482,15 @@ public class LoadGameWindow : MonoBehaviour
 			canvas.GetComponent<CanvasScaler>().uiScaleMode = CanvasScaler.ScaleMode.ScaleWithScreenSize;
 			canvas.GetComponent<CanvasScaler>().referenceResolution = new Vector2(Game.Instance.mapCanvas.GetComponent<CanvasScaler>().referenceResolution.x, Game.Instance.mapCanvas.GetComponent<CanvasScaler>().referenceResolution.y);
 			canvas.GetComponent<CanvasScaler>().matchWidthOrHeight = 1f;
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(Game.Instance.dialogWindowPrefab, canvas.transform);
-			DialogWindow component = gameObject.GetComponent<DialogWindow>();
+			GameObject diawin = Instantiate(Game.Instance.dialogWindowPrefab, canvas.transform);
+			DialogWindow diawindow = diawin.GetComponent<DialogWindow>();
 			canvas.gameObject.SetActive(true);
-			component.ShowSaveLoadDialog(true, Array.IndexOf<Button>(this.loadButtons, but) + 1, but.GetComponentInChildren<Text>().text);
+			diawindow.ShowSaveLoadDialog(true, Array.IndexOf(this.loadButtons, but) + 1, but.GetComponentInChildren<Text>().text);
 		}
 		else
 		{
 			// From the main menu the load happens directly, without a dialog.
-			Game.Instance.slSystem.LoadGame(Array.IndexOf<Button>(this.loadButtons, but) + 1);
+			Game.Instance.slSystem.LoadGame(Array.IndexOf(this.loadButtons, but) + 1);
 		}
 		Game.Instance._loading = false;
 	}
@@ -505,7 +505,7 @@ public class LoadGameWindow : MonoBehaviour
 		Game.Instance.audioSource.PlayOneShot(Game.Instance.click_special_audio, Game.Instance.sound_volume * 2.5f);
 		if (sbut.GetComponentInChildren<Text>().text != "---")
 		{
-			Canvas canvas = UnityEngine.Object.Instantiate<Canvas>(Game.Instance.wCanvas);
+			Canvas canvas = Instantiate(Game.Instance.wCanvas);
 			canvas.renderMode = RenderMode.ScreenSpaceCamera;
 			if (Game.Instance.mapCamera.gameObject.activeInHierarchy)
 			{
@@ -532,49 +532,49 @@ public class LoadGameWindow : MonoBehaviour
 			canvas.GetComponent<CanvasScaler>().uiScaleMode = CanvasScaler.ScaleMode.ScaleWithScreenSize;
 			canvas.GetComponent<CanvasScaler>().referenceResolution = new Vector2(Game.Instance.mapCanvas.GetComponent<CanvasScaler>().referenceResolution.x, Game.Instance.mapCanvas.GetComponent<CanvasScaler>().referenceResolution.y);
 			canvas.GetComponent<CanvasScaler>().matchWidthOrHeight = 1f;
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(Game.Instance.dialogWindowPrefab, canvas.transform);
-			DialogWindow component = gameObject.GetComponent<DialogWindow>();
+			GameObject diawin = Instantiate(Game.Instance.dialogWindowPrefab, canvas.transform);
+			DialogWindow diawindow = diawin.GetComponent<DialogWindow>();
 			canvas.gameObject.SetActive(true);
-			component.ShowSaveLoadDialog(false, Array.IndexOf<Button>(this.loadButtons, sbut) + 1, sbut.GetComponentInChildren<Text>().text);
+			diawindow.ShowSaveLoadDialog(false, Array.IndexOf(this.loadButtons, sbut) + 1, sbut.GetComponentInChildren<Text>().text);
 		}
 		else
 		{
 			// Same canvas setup as above, but it hosts the name window.
-			Canvas canvas2 = UnityEngine.Object.Instantiate<Canvas>(Game.Instance.wCanvas);
-			canvas2.renderMode = RenderMode.ScreenSpaceCamera;
+			Canvas canvas = Instantiate(Game.Instance.wCanvas);
+			canvas.renderMode = RenderMode.ScreenSpaceCamera;
 			if (Game.Instance.mapCamera.gameObject.activeInHierarchy)
 			{
-				canvas2.worldCamera = Game.Instance.mapCamera;
+				canvas.worldCamera = Game.Instance.mapCamera;
 			}
 			else if (Game.Instance.mainmenuCamera.gameObject.activeInHierarchy)
 			{
-				canvas2.worldCamera = Game.Instance.mainmenuCamera;
+				canvas.worldCamera = Game.Instance.mainmenuCamera;
 			}
 			else if (Game.Instance.brewingCamera.gameObject.activeInHierarchy)
 			{
-				canvas2.worldCamera = Game.Instance.brewingCamera;
+				canvas.worldCamera = Game.Instance.brewingCamera;
 			}
-			canvas2.planeDistance = 1f;
-			Game.Instance.active_canvas.Add(canvas2);
+			canvas.planeDistance = 1f;
+			Game.Instance.active_canvas.Add(canvas);
 			if (Game.Instance.active_canvas.Count > 1)
 			{
-				canvas2.sortingOrder = 10 + Game.Instance.active_canvas[Game.Instance.active_canvas.Count - 2].sortingOrder;
+				canvas.sortingOrder = 10 + Game.Instance.active_canvas[Game.Instance.active_canvas.Count - 2].sortingOrder;
 			}
 			else
 			{
-				canvas2.sortingOrder = 210;
+				canvas.sortingOrder = 210;
 			}
-			canvas2.GetComponent<CanvasScaler>().uiScaleMode = CanvasScaler.ScaleMode.ScaleWithScreenSize;
-			canvas2.GetComponent<CanvasScaler>().referenceResolution = new Vector2(Game.Instance.mapCanvas.GetComponent<CanvasScaler>().referenceResolution.x, Game.Instance.mapCanvas.GetComponent<CanvasScaler>().referenceResolution.y);
-			canvas2.GetComponent<CanvasScaler>().matchWidthOrHeight = 1f;
-			GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(Game.Instance.pubnameWindowPrefab, canvas2.transform);
-			PubNameWindow component2 = gameObject2.GetComponent<PubNameWindow>();
-			canvas2.gameObject.SetActive(true);
+			canvas.GetComponent<CanvasScaler>().uiScaleMode = CanvasScaler.ScaleMode.ScaleWithScreenSize;
+			canvas.GetComponent<CanvasScaler>().referenceResolution = new Vector2(Game.Instance.mapCanvas.GetComponent<CanvasScaler>().referenceResolution.x, Game.Instance.mapCanvas.GetComponent<CanvasScaler>().referenceResolution.y);
+			canvas.GetComponent<CanvasScaler>().matchWidthOrHeight = 1f;
+			GameObject pnwin = Instantiate(Game.Instance.pubnameWindowPrefab, canvas.transform);
+			PubNameWindow pnwindow = pnwin.GetComponent<PubNameWindow>();
+			canvas.gameObject.SetActive(true);
 			// The name window gets this window as its parent.
-			component2.parent = base.gameObject;
+			pnwindow.parent = gameObject;
 			// The name window receives the zero-based index, not the save number used by the
 			// dialogs.
-			component2.ShowPubNameWindow(Array.IndexOf<Button>(this.loadButtons, sbut));
+			pnwindow.ShowPubNameWindow(Array.IndexOf(this.loadButtons, sbut));
 		}
 		Game.Instance._loading = false;
 	}
@@ -590,7 +590,7 @@ public class LoadGameWindow : MonoBehaviour
 			Game.Instance._loading = false;
 			return;
 		}
-		Canvas canvas = UnityEngine.Object.Instantiate<Canvas>(Game.Instance.wCanvas);
+		Canvas canvas = Instantiate(Game.Instance.wCanvas);
 		canvas.renderMode = RenderMode.ScreenSpaceCamera;
 		if (Game.Instance.mapCamera.gameObject.activeInHierarchy)
 		{
@@ -620,8 +620,8 @@ public class LoadGameWindow : MonoBehaviour
 		// Here the canvas is activated before the dialog is created, unlike the load and save
 		// paths.
 		canvas.gameObject.SetActive(true);
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(Game.Instance.dialogWindowPrefab, canvas.transform);
-		DialogWindow diawindow = gameObject.GetComponent<DialogWindow>();
+		GameObject diawin = Instantiate(Game.Instance.dialogWindowPrefab, canvas.transform);
+		DialogWindow diawindow = diawin.GetComponent<DialogWindow>();
 		if (Game.Instance._russian)
 		{
 			diawindow.txt.text = "Удалить сохранение?";
@@ -659,7 +659,7 @@ public class LoadGameWindow : MonoBehaviour
 		// Listeners run in the order added, so the save is deleted before the dialog closes.
 		diawindow.button1.onClick.AddListener(delegate()
 		{
-			this.DeleteSave(Array.IndexOf<Button>(this.loadButtons, lbut));
+			this.DeleteSave(Array.IndexOf(this.loadButtons, lbut));
 		});
 		diawindow.button1.onClick.AddListener(delegate()
 		{
