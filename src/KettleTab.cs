@@ -133,8 +133,6 @@ public class KettleTab : InfoTab
                 boilerPanel.gameObject.SetActive(true);
                 impImage.gameObject.SetActive(false);
                 impText.gameObject.SetActive(false);
-                cleanButton.gameObject.SetActive(false);
-                sellButton.gameObject.SetActive(false);
                 buyButton.gameObject.SetActive(false);
                 workPanel.gameObject.SetActive(false);
             }
